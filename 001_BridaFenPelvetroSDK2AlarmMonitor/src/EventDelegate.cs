@@ -1,0 +1,4 @@
+namespace BridaFen.PelvetroSDK2.AlarmMonitor
+{
+    internal delegate void EventDelegate(int i, string Message, string localip);
+}

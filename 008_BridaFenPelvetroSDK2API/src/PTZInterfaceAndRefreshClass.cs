@@ -1,0 +1,46 @@
+using System;
+
+namespace BridaFen.PelvetroSDK2.API
+{
+    using System;
+    using System.Collections.Generic;
+
+    public enum LeftRightMode{Left,Right}
+    public enum UpDownMode { Up, Down }
+    public enum InOutMode { In, Out }
+    public enum NearFarMode { Near, Far }
+    public enum OpenCloseMode { Open, Close }
+
+    /// <summary>
+    /// Continuous moves run from a Start call until the matching Stop call.
+    /// </summary>
+    public interface IPTZ
+    {
+        /// <summary>
+        /// These lists give the ids that LoadPreset, SavePreset, RunTour and RunMacro accept.
+        /// </summary>
+        IEnumerable<Int32> SupportedPresetIds { get; }
+        IEnumerable<Int32> SupportedTourIds { get; }
+        IEnumerable<Int32> SupportedMacroIds { get; }
+
+        int LoadPreset(Int32 presetID);
+        int SavePreset(Int32 presetID);
+        int AutoPan();
+        int RunTour(Int32 tourID);
+        int RunMacro(Int32 macroId); 
+
+        //Move Mode
+        int StartPan(LeftRightMode mode, Int32 speed);
+        int StartTilt(UpDownMode mode, Int32 speed);
+        int StartZoom(InOutMode mode, Int32 speed);
+        int StartFocus(NearFarMode mode, Int32 speed);
+        int StartIris(OpenCloseMode mode, Int32 speed);
+
+        //Stop Mode
+        int StopPan();
+        int StopTilt();
+        int StopZoom();
+        int StopFocus();
+        int StopIris();
+    }
+}

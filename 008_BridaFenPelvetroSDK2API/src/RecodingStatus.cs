@@ -1,0 +1,26 @@
+namespace BridaFen.PelvetroSDK2.API
+{
+    /// <summary>
+    /// Members are numbered 0 to 4 in the order written.
+    /// </summary>
+    public enum RecordingStatusType
+    {
+        RecordingStarted, RecordingStopped, RecordingError, Recorded60D, Recorded
+    }
+
+    public interface IRecordStatus
+    {
+        RecordingStatusType StatusType
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Counts images or blocks, depending on the codec.
+        /// </summary>
+        int NumberOfImagesOrBlocks
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace BridaFen.PelvetroSDK2.API
+{
+    /// <summary>
+    /// Values are implicit from 0 in the order written, so inserting a member shifts all later
+    /// values.
+    /// </summary>
+    public enum StreamEventTypes {
+        Vidloss, RemoteSocketClosed,StreamOpenSuccess,StreamOpenFailedCameraInVidloss,
+        StreamOpenFailedMaxNumberOfStreamsExceeded, StreamOpenFailedNoRecordedDataAvailable,
+        StreamOpenFailedSocketFailure, StreamOpenFailed, StreamClosedSuccess, StreamControlSuccess,
+        StreamControlVidlossReply,StreamControlNoRecordedDataAvailable, StreamSwitchSuccess,
+        StreamSwitchVidlossReply, StreamSwitchNoRecordedDataAvailable
+    }
+
+    public interface IVideoStreamStatus
+    {
+        StreamEventTypes EventType
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Identifies the stream that this status refers to.
+        /// </summary>
+        int StreamNumber
+        {
+            get;
+        }       
+    }
+}
