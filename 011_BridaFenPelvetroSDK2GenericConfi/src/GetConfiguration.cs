@@ -4,11 +4,8 @@ using System.Collections;
 using System.Text;
 using System.Xml;
 using System.Xml.XPath;
-using BridaFen.PelvetroSDK2.ConfiguratorLanguageResources;
 using BridaFen.PelvetroSDK2.Utilities;
 using BridaFen.PelvetroSDK2.Utilities.Xml;
-using BridaFen.PelvetroSDK2.Bridge;
-using BridaFen.PelvetroSDK2.Storage;
 #endregion
 namespace BridaFen.PelvetroSDK2.GenericConfigParser
 {

@@ -382,6 +382,8 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
             completeData = SetParamNodeOneBitPerByteParams(paramNodeEnum, completeData, bitNum);
             //set it back in its original position
             Array.Copy(completeData, 0, blockData, arrayStart, 16);
+            if ( !IsBlockModified(blockNumber) )
+                AddModifiedBlock(blockNumber);
         }//end of bitsperbyte
 
         private void
@@ -968,6 +970,8 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                             retValIndex++;
                         }
                     }
+                    if ( !IsBlockModified(blockNumber) )
+                        AddModifiedBlock(blockNumber);
                 }
             }
         }

@@ -46,7 +46,21 @@ namespace BridaFen.PelvetroSDK2.Utilities.Logging
         Info,
         Warning,
         Error,
-        Fatal
+        Fatal,
+        // The names the parts log under, each with the level it means.
+        Low = Debug,
+        DebugError = Debug,
+        DebugFailure = Debug,
+        NONEW = Debug,
+        Informative = Info,
+        Information = Info,
+        NORMAL = Info,
+        StandardEventReporting = Info,
+        High = Warning,
+        ERROR = Error,
+        Exception = Error,
+        EXCEPTION = Error,
+        CRITICAL = Fatal
     }
 
     #endregion Enums
