@@ -5,12 +5,24 @@ namespace BridaFen.PelvetroSDK2.API
     /// <summary>
     /// Values are implicit from 0 in the order written, so reordering changes stored values.
     /// </summary>
-    public enum StreamingType {UDP,TCP,MULTICAST,TCPIFRAME,REVERSETCP,REVERSETCPIFRAME}
+    public enum StreamingType {UDP,TCP,MULTICAST,TCPIFRAME,REVERSETCP,REVERSETCPIFRAME,
+        // The names the plug-ins use, and the members they add.
+        RTPUdpUnicast = UDP,
+        RTPTcpUnicast = TCP,
+        RTPUdpMulticast = MULTICAST,
+        TCPSlowUnicast = TCPIFRAME,
+        TCPLiveRevMulticast = REVERSETCP,
+        TCPSlowRevMulticast = REVERSETCPIFRAME,
+        ePlaybackStreaming = 6,
+        ePlaybackStreamingScaled}
 
     /// <summary>
     /// Enum to determine if you are seeking live streams or recorded stream
     /// </summary>
-    public enum VideoModeType {Live, Playback}
+    public enum VideoModeType {Live, Playback,
+        // The names the plug-ins use, and the members they add.
+        LIVEPLAY = Live,
+        PLAYBACK = Playback}
 
     public interface IVideoStream : IVideoInput
     {

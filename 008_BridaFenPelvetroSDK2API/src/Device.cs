@@ -8,7 +8,42 @@ namespace BridaFen.PelvetroSDK2.API
       /// <summary>
       /// UnKnown is 0, the default value of this type.
       /// </summary>
-      UnKnown, PelvetroDec1, PelvetroDec4, PelvetroNet, PelvetroVeo, PelvetroDec16, LegendIP, PelvetroSafe,PelvetroNetFamily, VistaBlade,LegacyDVR,StoreSafe
+      UnKnown, PelvetroDec1, PelvetroDec4, PelvetroNet, PelvetroVeo, PelvetroDec16, LegendIP, PelvetroSafe,PelvetroNetFamily, VistaBlade,LegacyDVR,StoreSafe,
+      // The names the plug-ins use, and the members they add.
+      SYMDEC1 = PelvetroDec1,
+      SYMDEC4 = PelvetroDec4,
+      SYMDEC16 = PelvetroDec16,
+      SYMSAFE = PelvetroSafe,
+      SYMVEO = PelvetroVeo,
+      SYMNET = PelvetroNet,
+      LEGENDIP = LegendIP,
+      PelvetroDec = PelvetroDec16,
+      None = UnKnown,
+      sDVR_JPEG = PelvetroDec4,
+      sDVR_H264 = PelvetroDec1,
+      SGATE_NVR = PelvetroDec16,
+      MobilePro = PelvetroSafe,
+      SGATE_ARCHIVE = StoreSafe,
+      SGATE_DVR = LegacyDVR,
+      s8216_JPEG = PelvetroVeo,
+      s8216_H264 = PelvetroNet,
+      s9000D = VistaBlade,
+      PelvetroEdgeA4 = 12,
+      PelvetroEdgeV4,
+      PelvetroEdgeA16,
+      PelvetroEdgeV16,
+      PelvetroLiveRadPlus,
+      PelvetroLivePlus,
+      PelvetroIDECSF,
+      DVM2400,
+      DVM2482FRe,
+      DVM5,
+      DVMRe5,
+      DVMRe6,
+      DVMRe7,
+      DVMRe8,
+      DVMRe9,
+      DVMRe10
     }
 
     public enum DeviceStreamingMode

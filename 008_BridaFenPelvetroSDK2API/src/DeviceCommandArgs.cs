@@ -59,6 +59,33 @@ namespace BridaFen.PelvetroSDK2.API
         SENT_PTZ_COMMAND,
         RECORDING_STARTED,
         RECORDING_STOPPED,
+        // The names the plug-ins use, and the members they add.
+        AdvancedStatus = SENT_ADVSTATUS_REQUEST,
+        Status = SENT_STATUS_REQUEST,
+        FrontPanelCommand = SENT_FRONTPANEL_COMMAND,
+        DeviceReboot = SENT_REBOOT,
+        Disconnect = DEVICE_DISCONNECTED,
+        DownloadClipStatus = ACK_DISKANALYSIS_CLIP_DOWNLOAD,
+        StopVideoSearch = SEARCH_CANCELLED,
+        DeviceCmdTypeMotionSearchInProgress = MOTION_SEARCH_INPROGRESS,
+        DeviceCmdTypeTextSearchInProgress = TEXT_SEARCH_INPROGRESS,
+        DeviceCmdTypeTextSearchStopped = SEARCH_CANCELLED,
+        DeviceCmdTypeSearch = SENT_SEARCH_REQUEST,
+        StartTimeSearch = SENT_SEARCH_REQUEST,
+        PelvetroDecDeviceData = ACK_CONFIG_DATA_UPDATED,
+        UnitUpgrade = SUCCESS_FWUPGRADE,
+        ConfigUpgrade = RECORDING_STOPPED + 1,
+        ResetUnit,
+        LoadDefaults,
+        LoadAddons,
+        DeleteAddons,
+        SetTime,
+        SnapShot,
+        PauseAllClipDownloads,
+        StopAllClipDownloads,
+        Undefined,
+        Connect,
+        DeleteClip
     }
 
     /// <summary>

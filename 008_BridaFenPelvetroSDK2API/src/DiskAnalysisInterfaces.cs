@@ -5,7 +5,11 @@ namespace BridaFen.PelvetroSDK2.API
 {
     public enum ClipDownloadType
     {
-        DOWNLOAD, PLAY, DOWNLOAD_AND_PLAY
+        DOWNLOAD, PLAY, DOWNLOAD_AND_PLAY,
+        // The names the plug-ins use, and the members they add.
+        SaveToFile = DOWNLOAD,
+        GetAsync = PLAY,
+        SaveToDiskASF = 3
     }
 
     /// <summary>
@@ -17,7 +21,16 @@ namespace BridaFen.PelvetroSDK2.API
         STARTED, 
         INPROGRESS, 
         COMPLETED, 
-        ERROR
+        ERROR,
+        // The names the plug-ins use, and the members they add.
+        None = NONE,
+        NotStarted = NONE,
+        InProgress = INPROGRESS,
+        Completed = COMPLETED,
+        Success = COMPLETED,
+        Failed = ERROR,
+        Failure = ERROR,
+        Recieved = 5
     }
 
     /// <summary>
@@ -30,7 +43,13 @@ namespace BridaFen.PelvetroSDK2.API
         DISKANALYSIS_EXTRACTION_COMPLETED,
         CLIP_RECEIVED,
         CLIPDOWNLOAD_COMPLETED,
-        CLIPDOWNLOAD_CANCELLED
+        CLIPDOWNLOAD_CANCELLED,
+        // The names the plug-ins use, and the members they add.
+        VOLUME_INFO = DISKANALYSIS_SUMMARY_RECEIVED,
+        Completed = DISKANALYSIS_EXTRACTION_COMPLETED,
+        AllClipsDownloaded = CLIPDOWNLOAD_COMPLETED,
+        EncounteredNewClip = 6,
+        CIInfoForVolumeReceived
     }
 
     /// <summary>

@@ -260,7 +260,17 @@ namespace BridaFen.PelvetroSDK2.API
         Error_Device_Already_Connected,    
         PlugInError,
         Invalid_Operation,
-        Connection_Inprogress
+        Connection_Inprogress,
+        // The names the plug-ins use, and the members they add.
+        Success = Connected,
+        Fail = Connection_Rejected,
+        Offline = DeviceNotReachable,
+        DeviceBusy = Connection_Inprogress,
+        AlreadyConnected = Error_Device_Already_Connected,
+        InvalidIPAddress = Invalid_Parameters,
+        PriorityNotSupported = Invalid_Operation,
+        LoadError = PlugInError,
+        NotReady = Connection_Unavialable
     };
 
     /// <summary>
@@ -275,6 +285,17 @@ namespace BridaFen.PelvetroSDK2.API
         Normal_Low = 1, Normal_Medium = 2, Normal_High = 4,
         Control = 8,
         Live_LookIn = 16, 
-        Alarm = 32
+        Alarm = 32,
+        // The names the plug-ins use, and the members they add.
+        Priority1 = Normal_High,
+        Priority2 = Normal_Medium,
+        Priority3 = Normal_Low,
+        LVCCode = Live_LookIn,
+        Nearest = 64,
+        Proxy = 128,
+        TCP = 256,
+        SSLTCP = 512,
+        HTTP = 1024,
+        HTTP_PULL = 2048
     }   
 }

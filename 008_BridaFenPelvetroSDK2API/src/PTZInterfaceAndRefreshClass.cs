@@ -5,11 +5,22 @@ namespace BridaFen.PelvetroSDK2.API
     using System;
     using System.Collections.Generic;
 
-    public enum LeftRightMode{Left,Right}
-    public enum UpDownMode { Up, Down }
-    public enum InOutMode { In, Out }
-    public enum NearFarMode { Near, Far }
-    public enum OpenCloseMode { Open, Close }
+    public enum LeftRightMode{Left,Right,
+        // The names the plug-ins use, and the members they add.
+        LEFT = Left}
+    public enum UpDownMode { Up, Down,
+        // The names the plug-ins use, and the members they add.
+        UP = Up }
+    public enum InOutMode { In, Out,
+        // The names the plug-ins use, and the members they add.
+        IN = In }
+    public enum NearFarMode { Near, Far,
+        // The names the plug-ins use, and the members they add.
+        NEAR = Near,
+        FAR = Far }
+    public enum OpenCloseMode { Open, Close,
+        // The names the plug-ins use, and the members they add.
+        OPEN = Open }
 
     /// <summary>
     /// Continuous moves run from a Start call until the matching Stop call.

@@ -5,7 +5,10 @@ namespace BridaFen.PelvetroSDK2.API
     /// </summary>
     public enum RecordingStatusType
     {
-        RecordingStarted, RecordingStopped, RecordingError, Recorded60D, Recorded
+        RecordingStarted, RecordingStopped, RecordingError, Recorded60D, Recorded,
+        // The names the plug-ins use, and the members they add.
+        STARTED = RecordingStarted,
+        COMPLETED = RecordingStopped
     }
 
     public interface IRecordStatus

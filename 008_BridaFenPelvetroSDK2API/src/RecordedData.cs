@@ -10,7 +10,12 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// Single values, not flags: one result has exactly one kind.
         /// </summary>
-        Normal=0, Alarm=1, Motion=2, Event=3
+        Normal=0, Alarm=1, Motion=2, Event=3,
+        // The names the plug-ins use, and the members they add.
+        Search_No_Events = 4,
+        Search_No_Protected,
+        Search_Protected,
+        Search_Finished
     }
 
     /// <summary>
@@ -22,7 +27,10 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// Flags that can be combined. For example, Events | Text gives 9.
         /// </summary>
-        Events=1, Alarms=2, Motion=4, Text=8
+        Events=1, Alarms=2, Motion=4, Text=8,
+        // The names the plug-ins use, and the members they add.
+        Alarm = Alarms,
+        Event = Events
     }
 
     public enum MediaType
@@ -31,11 +39,20 @@ namespace BridaFen.PelvetroSDK2.API
         /// DISK works with every MediaActionType, while the capabilities list only a factory reset
         /// for FLASH.
         /// </summary>
-        DISK, FLASH
+        DISK, FLASH,
+        // The names the plug-ins use, and the members they add.
+        Disk = DISK
     }
 
     public enum MediaActionType
     {
-        DELETE,UNDELETE,PROTECT,UNPROTECT,ERASE,FACTORYRESET
+        DELETE,UNDELETE,PROTECT,UNPROTECT,ERASE,FACTORYRESET,
+        // The names the plug-ins use, and the members they add.
+        Delete = DELETE,
+        UnDelete = UNDELETE,
+        Protect = PROTECT,
+        UnProtect = UNPROTECT,
+        Erase = ERASE,
+        FactoryReset = FACTORYRESET
     }
 }

@@ -8,7 +8,10 @@ namespace BridaFen.PelvetroSDK2.API
     /// ON is 0, so an unset state field reads as ON.
     /// </summary>
     public enum EventStateType    {
-        ON=0, OFF }
+        ON=0, OFF,
+        // The names the plug-ins use, and the members they add.
+        Activated = ON,
+        Deactivated = OFF }
 
         [Flags]
         public enum AsyncVideoEventType
@@ -17,7 +20,11 @@ namespace BridaFen.PelvetroSDK2.API
             /// Motion is 12, which is the bits 4 and 8 together. A bitwise test for Motion
             /// therefore needs both bits set.
             /// </summary>
-            VideoLoss = 1, Alarm = 2, Motion = 12
+            VideoLoss = 1, Alarm = 2, Motion = 12,
+            // The names the plug-ins use, and the members they add.
+            VIDEOLOSS = VideoLoss,
+            ALARMS = Alarm,
+            MOTION = Motion
         }
 
         
@@ -67,6 +74,11 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// Single bit values that can be combined. For example, VideoLoss | Motion gives 9.
         /// </summary>
-        VideoLoss = 1 ,Alarm = 2,Record = 4, Motion = 8
+        VideoLoss = 1 ,Alarm = 2,Record = 4, Motion = 8,
+        // The names the plug-ins use, and the members they add.
+        VIDEOLOSS = VideoLoss,
+        ALARMS = Alarm,
+        MOTION = Motion,
+        FULL = VideoLoss | Alarm | Record | Motion
     }
 }

@@ -9,7 +9,28 @@ namespace BridaFen.PelvetroSDK2.API
         StreamOpenFailedMaxNumberOfStreamsExceeded, StreamOpenFailedNoRecordedDataAvailable,
         StreamOpenFailedSocketFailure, StreamOpenFailed, StreamClosedSuccess, StreamControlSuccess,
         StreamControlVidlossReply,StreamControlNoRecordedDataAvailable, StreamSwitchSuccess,
-        StreamSwitchVidlossReply, StreamSwitchNoRecordedDataAvailable
+        StreamSwitchVidlossReply, StreamSwitchNoRecordedDataAvailable,
+        // The names the plug-ins use, and the members they add.
+        OpenSucceeded = StreamOpenSuccess,
+        CloseSucceeded = StreamClosedSuccess,
+        AllStreamsInUse = StreamOpenFailedMaxNumberOfStreamsExceeded,
+        UnspecifiedError = StreamOpenFailed,
+        OtherSuccessCode = StreamControlSuccess,
+        VideoSourceSelectionSucceeded = StreamSwitchSuccess,
+        LostSignal = Vidloss,
+        NetworkError = RemoteSocketClosed,
+        Succeeded = 15,
+        ImagingDevicesBusy,
+        NoStreamPermission,
+        ControlStartCodeReceived,
+        ControlEndCodeReceived,
+        VideoSourceStartCode,
+        VideoSourceEndCode,
+        Connected,
+        ConnectionFailed,
+        ConnectionSuccess,
+        Error,
+        FileError
     }
 
     public interface IVideoStreamStatus

@@ -10,7 +10,11 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// Values 0 to 2, used as the Format of a storage summary and as the codec of an input.
         /// </summary>
-        JPEG2000 = 0, MPEG4, WAVELET
+        JPEG2000 = 0, MPEG4, WAVELET,
+        // The names the plug-ins use, and the members they add.
+        Analog = 3,
+        Pal,
+        H264_2
     }
 
      /// <summary>
@@ -18,7 +22,9 @@ namespace BridaFen.PelvetroSDK2.API
     /// </summary>
     public enum VideoRecordType
     {
-        MPEG_STREAM, WAVELET_IMAGES_RDB, WAVELET_IMAGES_60D, WAVELET_CLIPS_60D, JPEG2000_IMAGES_20D, JPEG2000_CLIPS_20D
+        MPEG_STREAM, WAVELET_IMAGES_RDB, WAVELET_IMAGES_60D, WAVELET_CLIPS_60D, JPEG2000_IMAGES_20D, JPEG2000_CLIPS_20D,
+        // The names the plug-ins use, and the members they add.
+        FILE
     }
 
      /// <summary>

@@ -491,7 +491,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             if (isDeviceConnected)
             {
                 capabilities = new DeviceCapabilities();
-                capabilities.SetCapabilities(unit_type, ConnectionPriorty, FirmWareVersion, ModelName);
+                capabilities.SetCapabilities(unit_type, ConnectionType.TCP, FirmWareVersion, ModelName);
                 unitCapabilites = capabilities;
             }
             return unitCapabilites;
@@ -1215,7 +1215,13 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                         }
                         else
                         {
+                            // A refused connect gets no status request, so its result is
+                            // delivered now.
                             isDeviceConnected = false;
+                            if (ConnectStatus != null)
+                            {
+                                ConnectStatus(connectData);
+                            }
                         }
                         break;
                     }
@@ -1846,7 +1852,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             if (unitCapabilites == null)
             {
                 capabilities = new DeviceCapabilities();
-                capabilities.SetCapabilities(unit_type, ConnectionPriorty,
+                capabilities.SetCapabilities(unit_type, ConnectionType.TCP,
                                              FirmWareVersion, ModelName);
                 unitCapabilites = capabilities;
             }

@@ -248,6 +248,11 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 
             }
             #endregion
+            // Wakes the time-out thread, which waits while no request is pending.
+            if (deviceConnection.DeviceResponeHandler != null)
+            {
+                deviceConnection.DeviceResponeHandler.SetTimeOut();
+            }
             Console.WriteLine(string.Format("Process Request on ThreadId :{0} ",
                                             Thread.CurrentThread.ManagedThreadId.ToString()));
             if (Thread.CurrentThread.Name != null)

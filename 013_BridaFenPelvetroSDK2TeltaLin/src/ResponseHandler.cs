@@ -211,7 +211,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             }
         }
 
-        private void SetTimeOut()
+        internal void SetTimeOut()
         {
             eTimeoutHandle.Set();
         }

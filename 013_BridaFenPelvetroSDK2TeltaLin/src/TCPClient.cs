@@ -463,10 +463,9 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         }
 
         /// <summary>
-        /// Read offset of the next unparsed frame; it is static, so every TCPClient instance in the
-        /// process shares it.
+        /// Read offset of the next unparsed frame in this client's stream.
         /// </summary>
-        static long static_ProcessMessagesInStream2_StartReadPos = 0;
+        long static_ProcessMessagesInStream2_StartReadPos = 0;
         /// <summary>
         /// Parses as many complete frames as are buffered, raising DataReceived for each, then
         /// returns Position to the write end.

@@ -1,6 +1,5 @@
 using System;
 using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
-using BridaFen.PelvetroSDK2.TeltaLin.Transactions;
 using BridaFen.PelvetroSDK2.API;
 using BridaFen.PelvetroSDK2.TeltaLin;
 

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using BridaFen.PelvetroSDK2.TeltaLin.WCF.Service.ServiceContracts;
-using BridaFen.PelvetroSDK2.TeltaLin.Diagnostics;
 
 namespace BridaFen.PelvetroSDK2.TeltaLin
 {

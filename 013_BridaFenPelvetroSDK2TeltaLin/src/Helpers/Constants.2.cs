@@ -123,6 +123,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
 	internal enum RequestType
 	{
 		DeviceCommands = 0,
+		DeviceRequest = DeviceCommands,
 		Video ,
 		ActiveRequest
 	}

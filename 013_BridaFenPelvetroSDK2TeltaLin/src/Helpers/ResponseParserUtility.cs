@@ -6,12 +6,10 @@ using System.Xml;
 
 using BridaFen.PelvetroSDK2.API;
 using BridaFen.PelvetroSDK2.TeltaLin.Parameters;
-using BridaFen.PelvetroSDK2.TeltaLin.Utilities;
 using BridaFen.PelvetroSDK2.TeltaLin.Messages;
 using BridaFen.PelvetroSDK2.Utilities;
 using BridaFen.PelvetroSDK2.Utilities.Logging;
 using BridaFen.PelvetroSDK2.Utilities.Data;
-using BridaFen.PelvetroSDK2.Utilities.Security;
 using BridaFen.PelvetroSDK2.Utilities.DeviceConfig;
 using BridaFen.PelvetroSDK2.Utilities.Exceptions.PelvetroSuiteExceptions;
 using BridaFen.PelvetroSDK2.GenericConfigParser;

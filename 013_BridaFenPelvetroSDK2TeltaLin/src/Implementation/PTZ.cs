@@ -3,6 +3,7 @@ using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 using BridaFen.PelvetroSDK2.TeltaLin.FilterCriteria;
 using BridaFen.PelvetroSDK2.TeltaLin.Messages;
 using BridaFen.PelvetroSDK2.Utilities;
+using Logging = BridaFen.PelvetroSDK2.Utilities.Logging;
 using System;
 using System.Collections.Generic;
 

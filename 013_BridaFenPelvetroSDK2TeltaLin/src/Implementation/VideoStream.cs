@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using BridaFen.PelvetroSDK2.TeltaLin.Messages;
-using BridaFen.PelvetroSDK2.TeltaLin.Unsafe;
 using BridaFen.PelvetroSDK2.TeltaLin.Parameters;
 using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 using System.Collections;
@@ -10,6 +9,7 @@ using System.Runtime.CompilerServices;
 using BridaFen.PelvetroSDK2.API;
 using BridaFen.PelvetroSDK2.TeltaLin.FilterCriteria;
 using BridaFen.PelvetroSDK2.Utilities.Exceptions;
+using PelvetroSuiteExceptions = BridaFen.PelvetroSDK2.Utilities.Exceptions.PelvetroSuiteExceptions;
 
 namespace BridaFen.PelvetroSDK2.TeltaLin.Implementation
 {

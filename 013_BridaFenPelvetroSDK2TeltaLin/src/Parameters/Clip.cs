@@ -1,6 +1,5 @@
 using BridaFen.PelvetroSDK2.API;
 using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
-using BridaFen.PelvetroSDK2.TeltaLin.Implementation.ASFParser;
 
 namespace BridaFen.PelvetroSDK2.TeltaLin.Parameters
 {

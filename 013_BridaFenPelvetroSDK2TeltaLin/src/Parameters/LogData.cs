@@ -1,7 +1,5 @@
 using System;
 using BridaFen.PelvetroSDK2.API;
-using BridaFen.Interfaces.File;
-using BridaFen.Interfaces;
 using BridaFen.PelvetroSDK2.TeltaLin.FilterCriteria;
 using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 

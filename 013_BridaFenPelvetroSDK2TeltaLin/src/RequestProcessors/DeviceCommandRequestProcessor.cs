@@ -1,4 +1,3 @@
-using BridaFen.PelvetroSDK2.Protocol;
 
 namespace BridaFen.PelvetroSDK2.TeltaLin.RequestProcessors
 {

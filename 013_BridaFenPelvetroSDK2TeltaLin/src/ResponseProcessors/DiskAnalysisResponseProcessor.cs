@@ -5,7 +5,6 @@ using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 using BridaFen.PelvetroSDK2.TeltaLin.Parameters;
 using BridaFen.PelvetroSDK2.TeltaLin.FilterCriteria;
 using BridaFen.PelvetroSDK2.API;
-using BridaFen.PelvetroSDK2.TeltaLin.Log;
 
 namespace BridaFen.PelvetroSDK2.TeltaLin.ResponseProcessors
 {

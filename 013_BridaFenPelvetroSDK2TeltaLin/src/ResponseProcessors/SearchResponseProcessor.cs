@@ -32,7 +32,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.ResponseProcessors
 
             switch (message.ResponseMessageClass)
             {
-                case CommandTypes.Search:
+                case (byte)ProtocolMessageClasses.SearchResponses:
                     // The acknowledgement is always reported as StartTimeSearch, with the local
                     // time it arrived rather than a device time.
                     if (message.ResponseMessageType == SearchMessageTypes.GenericAck)

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace Example
+{
+    /// <summary>
+    /// Example.exe PART: reads one command per line from standard input and prints each result
+    /// and each event as one line. "help" lists the commands of the part.
+    /// </summary>
+    public static class Program
+    {
+        private static readonly object OutputLock = new object();
+
+        public static int Main(string[] args)
+        {
+            Dictionary<string, Func<string[], string>> commands;
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "teltalin":
+                    commands = new TeltaLinHost().Commands();
+                    break;
+                default:
+                    Console.Error.WriteLine("usage: Example.exe teltalin  (then one command per line; help lists them)");
+                    return 2;
+            }
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0 || words[0].StartsWith("#"))
+                {
+                    continue;
+                }
+                if (words[0] == "quit")
+                {
+                    break;
+                }
+                if (words[0] == "help")
+                {
+                    Print("commands: " + string.Join(", ", commands.Keys) + ", help, quit");
+                    continue;
+                }
+                Func<string[], string> command;
+                if (!commands.TryGetValue(words[0], out command))
+                {
+                    Print("unknown command " + words[0]);
+                    continue;
+                }
+                try
+                {
+                    Print(words[0] + " -> " + command(words));
+                }
+                catch (Exception ex)
+                {
+                    Print(words[0] + " -> " + ex.GetType().Name + ": " + ex.Message);
+                }
+            }
+            // The SDK's worker threads keep running; the host ends with its input.
+            Environment.Exit(0);
+            return 0;
+        }
+
+        public static void Print(string text)
+        {
+            lock (OutputLock)
+            {
+                Console.WriteLine(text);
+            }
+        }
+
+        /// <summary>
+        /// "Name=value" for each readable property of the object (of the given interface).
+        /// </summary>
+        public static string Describe(object value, Type type)
+        {
+            if (value == null)
+            {
+                return "null";
+            }
+            return string.Join(" ", type.GetProperties().Select(p => p.Name + "=" + Text(p.GetValue(value, null))));
+        }
+
+        private static string Text(object value)
+        {
+            if (value is System.Collections.IEnumerable && !(value is string))
+            {
+                return "[" + string.Join(",", ((System.Collections.IEnumerable)value).Cast<object>()) + "]";
+            }
+            return value == null ? "null" : value.ToString().TrimEnd('\0');
+        }
+    }
+}

@@ -1,0 +1,35 @@
+// Stand-in for the video recorder (a device): the console start of Recorder.
+using System;
+
+namespace RecorderStandIn
+{
+    public static class Program
+    {
+        /// <summary>
+        /// RecorderStandIn.exe --port N [--password P] [--mute]
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            Recorder recorder = new Recorder();
+            int port = 5100;
+            for (int i = 0; i < args.Length; i++)
+            {
+                switch (args[i])
+                {
+                    case "--port": port = int.Parse(args[++i]); break;
+                    case "--password": recorder.Password = args[++i]; break;
+                    case "--mute": recorder.Mute = true; break;
+                    default:
+                        Console.Error.WriteLine("usage: RecorderStandIn.exe --port N [--password P] [--mute]");
+                        return 2;
+                }
+            }
+            recorder.Log = Console.WriteLine;
+            recorder.Start(port);
+            Console.WriteLine("recorder {0} listening on 127.0.0.1:{1}", recorder.Model, recorder.Port);
+            Console.In.ReadToEnd();
+            recorder.Stop();
+            return 0;
+        }
+    }
+}
