@@ -24,7 +24,7 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
-        public void TwoRepliesInOneReadAreBothParsed()
+        public void FramesAreSplitAndJoinedAcrossReads()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -34,18 +34,21 @@ namespace BridaFen.PelvetroSDK2.Tests
             connection.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, ConnectionType.Priority1, "t");
             using (TcpClient device = listener.AcceptTcpClient())
             {
-                device.GetStream().Read(new byte[13], 0, 13);
-                // The connect reply and the status reply that completes the connection, in one write.
-                byte[] status = new byte[152];
-                status[0] = 0x84;
-                status[27] = 1;
-                status[28] = 46;
-                status[99] = 4;
-                byte[] both = new byte[8 + 4 + 8 + 152];
-                new byte[] { 0xFF, 0xFF, 0x69, 0x00, 0, 0, 0, 4, 1, 0, 0, 133 }.CopyTo(both, 0);
-                new byte[] { 0xFF, 0xFF, 0x69, 0x01, 0, 0, 0, 152 }.CopyTo(both, 12);
-                status.CopyTo(both, 20);
-                device.GetStream().Write(both, 0, both.Length);
+                NetworkStream stream = device.GetStream();
+                stream.Read(new byte[13], 0, 13);
+                // A keep-alive and the connect reply in one write.
+                byte[] first = { 0xFF, 0xFF, 0x69, 0x02, 0, 0, 0, 0, 0xFF, 0xFF, 0x69, 0x00, 0, 0, 0, 4, 1, 0, 0, 133 };
+                stream.Write(first, 0, first.Length);
+                stream.Read(new byte[8], 0, 8);
+                // The status reply that completes the connection, in two writes.
+                byte[] status = new byte[8 + 152];
+                new byte[] { 0xFF, 0xFF, 0x69, 0x01, 0, 0, 0, 152, 0x84 }.CopyTo(status, 0);
+                status[8 + 27] = 1;
+                status[8 + 28] = 46;
+                status[8 + 99] = 4;
+                stream.Write(status, 0, 60);
+                System.Threading.Thread.Sleep(200);
+                stream.Write(status, 60, status.Length - 60);
                 heard.WaitFor("ConnectStatus " + ConnectResponseType.Success);
                 Assert.Equal(4, connection.GetVideoInputEnum().Count);
                 connection.Dispose();

@@ -1568,7 +1568,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             if (DeviceResponeHandler != null)
             {
                 DeviceResponeHandler.Cleanup();
-                DeviceRequestHandler = null;
+                DeviceResponeHandler = null;
             }
             capabilities = null;
             unitCapabilites = null;

@@ -213,7 +213,11 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
 
         internal void SetTimeOut()
         {
-            eTimeoutHandle.Set();
+            EventWaitHandle handle = eTimeoutHandle;
+            if (handle != null)
+            {
+                handle.Set();
+            }
         }
 
         private void CheckIfMessageExist(List<ProtocolMessageMap> mapItems)
