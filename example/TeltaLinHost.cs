@@ -21,12 +21,24 @@ namespace Example
             _recorder.GenericACKEventHandler += (sender, a) => Program.Print("event GenericACK " + a.Message + " unit=" + a.UnitIPAddress);
             _recorder.StatusReceived += r => Program.Print("event StatusReceived " + Response(r) + " " +
                 Program.Describe(r.ResponseData, typeof(IDiagnostics)));
+            _recorder.AdvancedStatusReceived += r => Program.Print("event AdvancedStatusReceived " + Response(r) + " " +
+                Program.Describe(r.ResponseData, typeof(IAdvancedDignostics)));
+            _recorder.LogDataReceived += r => Program.Print("event LogDataReceived " + Response(r) + (r.ResponseData == null ? "" :
+                " index=" + r.ResponseData.Index + " size=" + r.ResponseData.SizeInBytes + " entries: " +
+                System.Text.Encoding.ASCII.GetString(r.ResponseData.Buffer).TrimEnd('\n').Replace("\n", " | ")));
+            _recorder.DeviceEvent += (type, m) => Program.Print("event DeviceEvent " + type + " camera=" + m.CameraIndex + " " + m.EventState);
+            _recorder.FrameRawDataReceived += r => Program.Print("event FrameRawDataReceived " + Response(r) +
+                (r.ResponseData == null || r.ResponseData.RawData == null ? "" : " " + System.Text.Encoding.ASCII.GetString(r.ResponseData.RawData)));
         }
 
         private static string Response(IDeviceResponse r)
         {
             return "error=" + (r.HasError ? r.ErrorCode + " " + r.ErrorDetails : "none");
         }
+
+        private static readonly VideoInputEventDelegate[] OnVideoInputEvent = Enumerable.Range(0, 64)
+            .Select(i => (VideoInputEventDelegate)((type, m) => Program.Print("event VideoInputEvent input=" + i + " " + type + " " + m.EventState)))
+            .ToArray();
 
         public Dictionary<string, Func<string[], string>> Commands()
         {
@@ -37,6 +49,17 @@ namespace Example
                 { "capabilities", w => Capabilities() },
                 { "inputs", w => Inputs() },
                 { "disconnect", w => _recorder.Disconnect("disconnect").ToString() },
+                { "advstatus", w => _recorder.GetAdvancedDiagnostics("advstatus").ToString() },
+                { "log", w => Log(w) },
+                { "reboot", w => _recorder.RebootDevice("reboot").ToString() },
+                { "upgrade", w => _recorder.UpgradeFirmware(w[1], "upgrade").ToString() },
+                { "subscribe", w => _recorder.SubscribeToDeviceEvents(DeviceEventType.Alarm | DeviceEventType.VideoLoss | DeviceEventType.Motion, "events").ToString() },
+                { "unsubscribe", w => _recorder.UnSubscribeToDeviceEvents().ToString() },
+                { "mediaaction", w => _recorder.SendMediaActionCmd(MediaType.DISK, (MediaActionType)Enum.Parse(typeof(MediaActionType), w[1], true),
+                    w.Length > 2, w.Length > 2 ? new TimeRange(DateTime.Now.AddHours(-double.Parse(w[2])), DateTime.Now) : null, "media").ToString() },
+                { "frontpanel", w => _recorder.SendFrontPanelCommand((FrontPanelCommandType)Enum.Parse(typeof(FrontPanelCommandType), w[1], true), "key").ToString() },
+                { "snapshot", w => (w.Length > 1 ? _recorder.RequestSnapshotFrame(int.Parse(w[1]), DateTime.Now, "snapshot")
+                    : ((DeviceConnection)_recorder).RequestSnapshotFrame(DateTime.Now, "snapshot")).ToString() },
                 { "wait", w => { System.Threading.Thread.Sleep(int.Parse(w[1])); return "waited"; } },
             };
         }
@@ -48,6 +71,18 @@ namespace Example
         {
             _recorder.Password = w.Length > 3 ? w[3] : "";
             return _recorder.Connect(w[1], int.Parse(w[2]), ConnectionType.Priority1, "connect").ToString();
+        }
+
+        /// <summary>
+        /// log COUNT INDEX, or log hours H (the entries of the last H hours)
+        /// </summary>
+        private string Log(string[] w)
+        {
+            if (w[1] == "hours")
+            {
+                return _recorder.GetLog(true, new TimeRange(DateTime.Now.AddHours(-double.Parse(w[2])), DateTime.Now), 0, 0, "log").ToString();
+            }
+            return _recorder.GetLog(false, null, long.Parse(w[1]), long.Parse(w[2]), "log").ToString();
         }
 
         private string Capabilities()
@@ -64,6 +99,12 @@ namespace Example
         private string Inputs()
         {
             IVideoInputEnum<IVideoInput> inputs = _recorder.GetVideoInputEnum();
+            for (int i = 0; i < inputs.Count; i++)
+            {
+                int camera = i;
+                inputs.Get(i).VideoInputEvent -= OnVideoInputEvent[camera % OnVideoInputEvent.Length];
+                inputs.Get(i).VideoInputEvent += OnVideoInputEvent[camera % OnVideoInputEvent.Length];
+            }
             return inputs.Count + " video inputs: " + string.Join(" ", Enumerable.Range(0, inputs.Count)
                 .Select(i => i + ":" + inputs.Get(i).VideoMode + "/" + inputs.Get(i).CodecType));
         }

@@ -217,7 +217,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                     messageMap = Utility.ConstructProtocolMessageMap(new ProtocolMessageMap(), request);
                     if (mappingDirectory != null && videoProcessor != null)
                     {
-                        mappingDirectory.Add(messageMap);
+                        lock (mappingDirectory) mappingDirectory.Add(messageMap);
                         videoProcessor.ProcessVideoRequest(request);
                     }
                 }
@@ -226,7 +226,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                     messageMap = Utility.ConstructProtocolMessageMap(new ProtocolMessageMap(), request);
                     if (mappingDirectory != null && configProcessor != null)
                     {
-                        mappingDirectory.Add(messageMap);
+                        lock (mappingDirectory) mappingDirectory.Add(messageMap);
                         configProcessor.ProcessRequest(request, messageMap);
                     }
                 }
@@ -275,7 +275,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             // The map is recorded before sending so a reply or timeout can be matched to this
             // request.
             messageMap = Utility.ConstructProtocolMessageMap(new ProtocolMessageMap(), request);
-            mappingDirectory.Add(messageMap);
+            lock (mappingDirectory) mappingDirectory.Add(messageMap);
             commandProcessor.ProcessRequest(request, messageMap);
 
         }

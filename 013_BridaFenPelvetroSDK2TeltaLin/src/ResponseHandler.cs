@@ -166,10 +166,17 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
 
             while (eTimeoutHandle != null)
             {
-                lock (messageMapping)
+                // Blocks when there is nothing pending, outside the list lock, so requests can
+                // still be added to the list; then checks about ten times a second.
+                CheckIfMessageExist(messageMapping);
+                Thread.Sleep(100);
+                List<ProtocolMessageMap> pending = messageMapping;
+                if (pending == null)
                 {
-                    // Blocks when there is nothing pending, while still holding the list lock.
-                    CheckIfMessageExist(messageMapping);
+                    break;
+                }
+                lock (pending)
+                {
 
                     if (messageMapping != null && messageMapping.Count > 0)
                     {
@@ -305,7 +312,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 lock (messageMapping)
                 {
                     //searches message mapping for corresponding responsemessage class and respective command type to invoke specific response processor
-                    for (int count = 0; count < messageMapping.Count; count++)
+                    for (int count = 0; messageMapping != null && count < messageMapping.Count; count++)
                     {
 
                         message = messageMapping[count];

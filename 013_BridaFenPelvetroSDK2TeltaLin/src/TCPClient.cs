@@ -78,6 +78,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         }
 
         private int port;
+        private bool _disconnecting;
         IPAddress _newIPAddress;
         Socket _localclient;
 
@@ -138,6 +139,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
 
         public void Disconnect()
         {
+            // A receive that fails because of this close is not a close by the remote end.
+            _disconnecting = true;
             try 
             {
                 // Only a connected socket is shut down and closed; a socket that never connected
@@ -175,6 +178,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                }
             catch(Exception ex)
             {
+                if (_disconnecting)
+                {
+                    return;
+                }
                 // Unlike Disconnect, this handler is invoked without a null check and throws if no
                 // one is subscribed.
                 _exceptionDelegate(ex,"Socket Send Error",ExceptionTypes.TCP_GeneralSocketException);
@@ -385,6 +392,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             }
             catch (Exception ex)
             {
+                if (_disconnecting)
+                {
+                    return;
+                }
                 // Any receive failure tears down the connection before it is reported as a remote
                 // close.
                 Disconnect();
@@ -615,6 +626,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             }
             catch (Exception ex)
             {
+                if (_disconnecting)
+                {
+                    return;
+                }
                _exceptionDelegate(ex,"Send Callback Error",ExceptionTypes.TCP_GeneralSocketException);
             }
         }

@@ -27,7 +27,17 @@ namespace RecorderStandIn
             recorder.Log = Console.WriteLine;
             recorder.Start(port);
             Console.WriteLine("recorder {0} listening on 127.0.0.1:{1}", recorder.Model, recorder.Port);
-            Console.In.ReadToEnd();
+            // Lines "alarm|videoloss|motion CAMERA on|off" change a camera's state.
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Split(' ');
+                int kind = Array.IndexOf(new[] { "alarm", "videoloss", "", "motion" }, words[0]);
+                if (words.Length == 3 && kind >= 0)
+                {
+                    recorder.SetEvent(kind, int.Parse(words[1]), words[2] == "on");
+                }
+            }
             recorder.Stop();
             return 0;
         }

@@ -31,12 +31,33 @@ namespace RecorderStandIn
         public DateTime BootTime = DateTime.Now.AddHours(-5);
         public Action<string> Log = delegate { };
 
+        /// <summary>The log: each entry's time and text.</summary>
+        public readonly List<KeyValuePair<DateTime, string>> LogEntries = new List<KeyValuePair<DateTime, string>>();
+        /// <summary>The last firmware file received.</summary>
+        public byte[] Firmware;
+        /// <summary>Current alarm, video loss and motion state, bit n for camera n + 1.</summary>
+        public long AlarmMap = 0x5, VideoLossMap, MotionMap;
+        /// <summary>The last media action: media, action and whether a time range came with it.</summary>
+        public string LastMediaAction;
+        public long LastKeyCode = -1;
+
         /// <summary>Every request received, as "class/type" in hex, for callers that check.</summary>
         public readonly List<string> Received = new List<string>();
 
         private TcpListener _listener;
         private readonly List<TcpClient> _clients = new List<TcpClient>();
         private int _connectedClients;
+        private readonly List<Session> _sessions = new List<Session>();
+
+        public Recorder()
+        {
+            DateTime start = DateTime.Now.AddHours(-4);
+            string[] texts = { "Power on", "Recording started", "Alarm input 1", "Video loss camera 3", "User admin logged in", "Disk 1 checked" };
+            for (int i = 0; i < texts.Length; i++)
+            {
+                LogEntries.Add(new KeyValuePair<DateTime, string>(start.AddMinutes(30 * i), texts[i]));
+            }
+        }
 
         public int Port
         {
@@ -91,6 +112,10 @@ namespace RecorderStandIn
         {
             NetworkStream stream = client.GetStream();
             Session session = new Session { Stream = stream };
+            lock (_sessions)
+            {
+                _sessions.Add(session);
+            }
             try
             {
                 byte[] header = new byte[8];
@@ -121,6 +146,10 @@ namespace RecorderStandIn
             }
             finally
             {
+                lock (_sessions)
+                {
+                    _sessions.Remove(session);
+                }
                 if (session.Connected)
                 {
                     Interlocked.Decrement(ref _connectedClients);
@@ -133,6 +162,7 @@ namespace RecorderStandIn
         {
             public NetworkStream Stream;
             public bool Connected;
+            public long EventMask;
         }
 
         /// <summary>
@@ -154,6 +184,37 @@ namespace RecorderStandIn
                     break;
                 case 0x1013:
                     Reply(session, 0x74, 0x13, AdvancedStatusReply());
+                    break;
+                case 0x1005:
+                    Reply(session, 0x74, 0x05, LogReply(payload));
+                    break;
+                case 0x100A:
+                    // Reboot: the answer, then the connection drops.
+                    Reply(session, 0x74, 0x0A, new byte[0]);
+                    session.Stream.Close();
+                    break;
+                case 0x1009:
+                    Reply(session, 0x74, 0x09, FirmwareReply(payload));
+                    break;
+                case 0x1008:
+                    session.EventMask = Number(payload, 0, 4);
+                    Reply(session, 0x74, 0x08, new byte[0]);
+                    if (session.EventMask != 0)
+                    {
+                        // The cameras with something active are reported at once.
+                        SendEvents(session, AlarmMap | VideoLossMap | MotionMap);
+                    }
+                    break;
+                case 0x1014:
+                    LastMediaAction = payload[0] + "/" + payload[1] + "/" + (payload[2] == 1 ? "range" : "all");
+                    Reply(session, 0x74, 0x14, new byte[] { 0 });
+                    break;
+                case 0x0402:
+                    LastKeyCode = Number(payload, 0, 4);
+                    Reply(session, 0x68, 0x02, new byte[0]);
+                    break;
+                case 0x100B:
+                    Reply(session, 0x74, 0x0B, SnapshotReply(Number(payload, 0, 4)));
                     break;
                 default:
                     Log("no answer for " + requestClass.ToString("X2") + "/" + requestType.ToString("X2"));
@@ -240,6 +301,135 @@ namespace RecorderStandIn
         }
 
         /// <summary>
+        /// The log entries asked for, as text lines: by time range (flag, start, end) or by count
+        /// from an index. Layout: a 4-byte marker (FF FF FF FF when no entries follow the last one
+        /// sent), the text length + 8, the index of the next entry, the text length, the text.
+        /// </summary>
+        private byte[] LogReply(byte[] request)
+        {
+            bool byTime = request[0] == 1;
+            long start = Number(request, 1, 4), end = Number(request, 5, 4);
+            long count = Number(request, 9, 4), index = Number(request, 13, 4);
+            StringBuilder text = new StringBuilder();
+            long next = index;
+            for (int i = 0; i < LogEntries.Count; i++)
+            {
+                long time = Seconds(LogEntries[i].Key);
+                bool wanted = byTime ? time >= start && time <= end : i >= index && i < index + count;
+                if (wanted)
+                {
+                    text.AppendFormat("{0:yyyy-MM-dd HH:mm:ss} {1}\n", LogEntries[i].Key, LogEntries[i].Value);
+                    next = i + 1;
+                }
+            }
+            byte[] bytes = Encoding.ASCII.GetBytes(text.ToString());
+            byte[] data = new byte[16 + bytes.Length];
+            Put(data, 0, 4, next >= LogEntries.Count ? 0xFFFFFFFF : 0);
+            Put(data, 4, 4, bytes.Length + 8);
+            Put(data, 8, 4, next);
+            Put(data, 12, 4, bytes.Length);
+            bytes.CopyTo(data, 16);
+            return data;
+        }
+
+        /// <summary>
+        /// Keeps the file and answers its length, a byte sum and the result code at byte 8
+        /// (0: upgraded; 1: the file was empty and the unit was only reset).
+        /// </summary>
+        private byte[] FirmwareReply(byte[] file)
+        {
+            Firmware = file;
+            long sum = 0;
+            foreach (byte b in file)
+            {
+                sum += b;
+            }
+            byte[] data = new byte[9];
+            Put(data, 0, 4, file.Length);
+            Put(data, 4, 4, sum);
+            data[8] = (byte)(file.Length == 0 ? 1 : 0);
+            return data;
+        }
+
+        /// <summary>
+        /// An I-frame of each camera at the time asked: the camera count, then per camera its
+        /// index, the frame length and the frame.
+        /// </summary>
+        private byte[] SnapshotReply(long seconds)
+        {
+            MemoryStream data = new MemoryStream();
+            data.WriteByte(Channels);
+            for (int camera = 0; camera < Channels; camera++)
+            {
+                byte[] frame = SnapshotFrame(camera, seconds);
+                byte[] entry = new byte[5 + frame.Length];
+                entry[0] = (byte)camera;
+                Put(entry, 1, 4, frame.Length);
+                frame.CopyTo(entry, 5);
+                data.Write(entry, 0, entry.Length);
+            }
+            return data.ToArray();
+        }
+
+        public static byte[] SnapshotFrame(int camera, long seconds)
+        {
+            return Encoding.ASCII.GetBytes(string.Format("IFRAME camera {0} at {1}", camera + 1, seconds));
+        }
+
+        /// <summary>
+        /// Changes the state of one camera and reports it to the subscribed clients.
+        /// kind: 0 alarm, 1 video loss, 3 motion.
+        /// </summary>
+        public void SetEvent(int kind, int camera, bool on)
+        {
+            long bit = 1L << (camera - 1);
+            if (kind == 0) AlarmMap = on ? AlarmMap | bit : AlarmMap & ~bit;
+            if (kind == 1) VideoLossMap = on ? VideoLossMap | bit : VideoLossMap & ~bit;
+            if (kind == 3) MotionMap = on ? MotionMap | bit : MotionMap & ~bit;
+            lock (_sessions)
+            {
+                foreach (Session session in _sessions)
+                {
+                    SendEvents(session, bit);
+                }
+            }
+        }
+
+        /// <summary>
+        /// An asynchronous status frame (69/03) with an event per kind the client subscribed to
+        /// (alarm 2, video loss 1, motion 8): kind, length 8, the state map and the cameras it
+        /// covers.
+        /// </summary>
+        private void SendEvents(Session session, long cameras)
+        {
+            List<byte[]> events = new List<byte[]>();
+            if ((session.EventMask & 2) != 0) events.Add(Event(0, AlarmMap, cameras));
+            if ((session.EventMask & 1) != 0) events.Add(Event(1, VideoLossMap, cameras));
+            if ((session.EventMask & 8) != 0) events.Add(Event(3, MotionMap, cameras));
+            if (events.Count == 0)
+            {
+                return;
+            }
+            byte[] data = new byte[2 + 12 * events.Count];
+            Put(data, 0, 2, events.Count);
+            for (int i = 0; i < events.Count; i++)
+            {
+                events[i].CopyTo(data, 2 + 12 * i);
+            }
+            Reply(session, 0x69, 0x03, data);
+        }
+
+        private byte[] Event(int kind, long state, long cameras)
+        {
+            byte[] e = new byte[12];
+            Put(e, 0, 2, kind);
+            Put(e, 2, 2, 8);
+            Put(e, 4, 4, state);
+            Put(e, 8, 4, cameras & ((1L << Channels) - 1));
+            return e;
+        }
+
+        /// <summary>
         /// A single configuration block: its number, then its bytes; the video control block
         /// holds the video control port at offsets 10-11.
         /// </summary>
@@ -267,7 +457,18 @@ namespace RecorderStandIn
             payload.CopyTo(frame, 8);
             lock (session)
             {
-                session.Stream.Write(frame, 0, frame.Length);
+                try
+                {
+                    session.Stream.Write(frame, 0, frame.Length);
+                }
+                catch (IOException)
+                {
+                    return;
+                }
+                catch (ObjectDisposedException)
+                {
+                    return;
+                }
             }
             Log("reply " + replyClass.ToString("X2") + "/" + replyType.ToString("X2") + " (" + payload.Length + " bytes)");
         }

@@ -147,7 +147,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
         }
 
         /// <summary>
-        /// The whole firmware file as the payload.
+        /// The whole firmware file as the payload; the file is closed once read.
         /// </summary>
         internal static byte[] UpgradeVSRSoftwareMessage(ClipFile firmwareFile)
         {
@@ -155,6 +155,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             Array.Copy(Number(firmwareFile.GetFileSize, 4), 0, frame, 4, 4);
             int offset = 8;
             firmwareFile.RetrieveWholeFile(ref frame, ref offset);
+            firmwareFile.CloseFileUpload();
             return frame;
         }
 

@@ -53,7 +53,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
                         byte cn = data[j]; j++;
                         long len = Utility.ConvertBytesToLong(data, j, 4);
                         image = new byte[len]; j = j + 4;
-                        Array.Copy(data, j, image, 0, (long)len); j = j + (int)len + 4;
+                        Array.Copy(data, j, image, 0, (long)len); j = j + (int)len;
                     }
                 }
             }
