@@ -12,6 +12,7 @@ namespace Example
     public class TeltaLinHost
     {
         private readonly IRecorder _recorder = new TeltaLin().GetRecorderInterface();
+        private string _configFile;
 
         public TeltaLinHost()
         {
@@ -26,6 +27,18 @@ namespace Example
             _recorder.LogDataReceived += r => Program.Print("event LogDataReceived " + Response(r) + (r.ResponseData == null ? "" :
                 " index=" + r.ResponseData.Index + " size=" + r.ResponseData.SizeInBytes + " entries: " +
                 System.Text.Encoding.ASCII.GetString(r.ResponseData.Buffer).TrimEnd('\n').Replace("\n", " | ")));
+            _recorder.SearchResultsReceived += r => Program.Print("event SearchResultsReceived " + Response(r) + " completed=" + r.Completed +
+                " results=" + (r.ResponseData == null ? 0 : r.ResponseData.Length) + (r.ResponseData == null ? "" : string.Concat(r.ResponseData.Select(x =>
+                " | clip " + x.ClipIndex + " camera " + string.Join(",", x.CameraNumbers) + " " + x.StartTime.ToString("HH:mm") + "-" +
+                x.EndTime.ToString("HH:mm") + " " + x.Flag + (x.Text == "" ? "" : " '" + x.Text + "'")))));
+            _recorder.ConfigurationDataReceived += r =>
+            {
+                Program.Print("event ConfigurationDataReceived " + Response(r) + " " + ConfigValues(r.ResponseData));
+                if (_configFile != null && r.ResponseData != null)
+                {
+                    System.IO.File.WriteAllText(_configFile, r.ResponseData);
+                }
+            };
             _recorder.DeviceEvent += (type, m) => Program.Print("event DeviceEvent " + type + " camera=" + m.CameraIndex + " " + m.EventState);
             _recorder.FrameRawDataReceived += r => Program.Print("event FrameRawDataReceived " + Response(r) +
                 (r.ResponseData == null || r.ResponseData.RawData == null ? "" : " " + System.Text.Encoding.ASCII.GetString(r.ResponseData.RawData)));
@@ -60,6 +73,12 @@ namespace Example
                 { "frontpanel", w => _recorder.SendFrontPanelCommand((FrontPanelCommandType)Enum.Parse(typeof(FrontPanelCommandType), w[1], true), "key").ToString() },
                 { "snapshot", w => (w.Length > 1 ? _recorder.RequestSnapshotFrame(int.Parse(w[1]), DateTime.Now, "snapshot")
                     : ((DeviceConnection)_recorder).RequestSnapshotFrame(DateTime.Now, "snapshot")).ToString() },
+                { "search", w => Search(w) },
+                { "next", w => _recorder.GetNextSearchResults("next").ToString() },
+                { "stopsearch", w => _recorder.StopVideoSearch("stop").ToString() },
+                { "getconfig", w => { _configFile = w.Length > 1 ? w[1] : null; return _recorder.GetConfiguration(true, "getconfig").ToString(); } },
+                { "setconfig", w => _recorder.SetConfiguration(System.IO.File.ReadAllText(w[1]), "setconfig").ToString() },
+                { "template", w => ConfigValues(_recorder.GetDataTemplate()) },
                 { "wait", w => { System.Threading.Thread.Sleep(int.Parse(w[1])); return "waited"; } },
             };
         }
@@ -83,6 +102,38 @@ namespace Example
                 return _recorder.GetLog(true, new TimeRange(DateTime.Now.AddHours(-double.Parse(w[2])), DateTime.Now), 0, 0, "log").ToString();
             }
             return _recorder.GetLog(false, null, long.Parse(w[1]), long.Parse(w[2]), "log").ToString();
+        }
+
+        /// <summary>
+        /// search events|alarms|motion|text HOURS [CAMERA,...|all] [TEXT or GRID]: the recordings
+        /// of the last HOURS hours (0: no time range).
+        /// </summary>
+        private string Search(string[] w)
+        {
+            FilterParameter filter = new FilterParameter();
+            filter.Type = (SearchType)Enum.Parse(typeof(SearchType), w[1], true);
+            double hours = double.Parse(w[2]);
+            filter.UseTimeRange = hours != 0;
+            filter.DateTimeRange = hours > 0 ? new TimeRange(DateTime.Now.AddHours(-hours), DateTime.Now) :
+                new TimeRange(DateTime.Now, DateTime.Now.AddHours(hours));
+            filter.CameraNumbers = w.Length > 3 && w[3] != "all" ? w[3].Split(',').Select(int.Parse).ToArray() : null;
+            filter.Parameters = w.Length > 4 ? w[4] : null;
+            return _recorder.StartVideoSearch(filter, "search").ToString();
+        }
+
+        /// <summary>
+        /// "Group.Param=value" for each parameter of a configuration or template.
+        /// </summary>
+        private static string ConfigValues(string xml)
+        {
+            if (string.IsNullOrEmpty(xml))
+            {
+                return "none";
+            }
+            System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+            document.LoadXml(xml);
+            return string.Join(" ", document.SelectNodes("//ParamElement").Cast<System.Xml.XmlElement>()
+                .Select(p => ((System.Xml.XmlElement)p.ParentNode).GetAttribute("name") + "." + p.GetAttribute("name") + "=" + p.GetAttribute("value")));
         }
 
         private string Capabilities()

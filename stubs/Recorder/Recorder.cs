@@ -41,6 +41,14 @@ namespace RecorderStandIn
         public string LastMediaAction;
         public long LastKeyCode = -1;
 
+        /// <summary>
+        /// The configuration data: 4768 bytes, block n (from 1) at 18 + 16 * (n - 1).
+        /// </summary>
+        public readonly byte[] Config = new byte[4768];
+
+        /// <summary>The recordings kept on the disks.</summary>
+        public readonly List<Recording> Recordings = new List<Recording>();
+
         /// <summary>Every request received, as "class/type" in hex, for callers that check.</summary>
         public readonly List<string> Received = new List<string>();
 
@@ -56,6 +64,55 @@ namespace RecorderStandIn
             for (int i = 0; i < texts.Length; i++)
             {
                 LogEntries.Add(new KeyValuePair<DateTime, string>(start.AddMinutes(30 * i), texts[i]));
+            }
+            // Network block: 192.168.1.20, port 5000, DHCP on; the unit's name; cameras 1 and 3
+            // on; record modes; alarm inputs 2 and 4; users 1 to 3; the video control port.
+            new byte[] { 192, 168, 1, 20, 0x13, 0x88, 0x01 }.CopyTo(Config, BlockOffset(1));
+            Encoding.ASCII.GetBytes("FRONT DOOR UNIT1").CopyTo(Config, BlockOffset(2));
+            Config[BlockOffset(3)] = 0x05;
+            Config[BlockOffset(3) + 2] = 0x39;
+            Config[BlockOffset(4) + 1] = 0x02;
+            Config[BlockOffset(4) + 3] = 0x02;
+            Config[BlockOffset(5)] = 0x07;
+            Put(Config, BlockOffset(228) + 9, 2, VideoControlPort);
+            // Four cameras recorded an hour each over the last six hours.
+            DateTime first = DateTime.Today.AddHours(DateTime.Now.Hour - 6);
+            for (int hour = 0; hour < 6; hour++)
+            {
+                for (int camera = 1; camera <= 4; camera++)
+                {
+                    int n = Recordings.Count;
+                    Recordings.Add(new Recording
+                    {
+                        Index = n, Camera = camera, Start = first.AddHours(hour), End = first.AddHours(hour + 1).AddSeconds(-1),
+                        Alarm = n % 3 == 0, Event = n % 3 != 2, Motion = n % 2 == 0, Protected = n % 5 == 0,
+                        Text = n % 4 == 0 ? "ATM " + (1000 + n) : "", Volume = camera <= 2 ? 0 : 1
+                    });
+                }
+            }
+        }
+
+        public static int BlockOffset(int block)
+        {
+            return 18 + 16 * (block - 1);
+        }
+
+        public class Recording
+        {
+            public int Index, Camera, Volume;
+            public DateTime Start, End;
+            public bool Alarm, Event, Motion, Protected;
+            public string Text;
+
+            /// <summary>The recorded bytes of the clip.</summary>
+            public byte[] Data()
+            {
+                byte[] data = new byte[3000 + 100 * Index];
+                for (int i = 0; i < data.Length; i++)
+                {
+                    data[i] = (byte)(i * 7 + Index);
+                }
+                return data;
             }
         }
 
@@ -163,6 +220,7 @@ namespace RecorderStandIn
             public NetworkStream Stream;
             public bool Connected;
             public long EventMask;
+            public List<Recording> SearchLeft = new List<Recording>();
         }
 
         /// <summary>
@@ -181,6 +239,21 @@ namespace RecorderStandIn
                     break;
                 case 0x0400:
                     Reply(session, 0x68, 0x00, BlockReply(payload[0]));
+                    break;
+                case 0x0403:
+                    Reply(session, 0x68, 0x03, (byte[])Config.Clone());
+                    break;
+                case 0x0404:
+                    Array.Copy(payload, Config, Math.Min(payload.Length, Config.Length));
+                    Reply(session, 0x68, 0x04, new byte[0]);
+                    break;
+                case 0x0068:
+                case 0x0D00:
+                    session.SearchLeft = Search(payload);
+                    Reply(session, 0x64, 0x68, SearchBlock(session));
+                    break;
+                case 0x0005:
+                    Reply(session, 0x64, 0x68, SearchBlock(session));
                     break;
                 case 0x1013:
                     Reply(session, 0x74, 0x13, AdvancedStatusReply());
@@ -430,17 +503,55 @@ namespace RecorderStandIn
         }
 
         /// <summary>
-        /// A single configuration block: its number, then its bytes; the video control block
-        /// holds the video control port at offsets 10-11.
+        /// The recordings a search asks for: type (1 events, 2 alarms, 4 motion, 8 text), the
+        /// time range flag, start and end, the camera mask, then for a motion search the grid and
+        /// for a text search the text.
+        /// </summary>
+        private List<Recording> Search(byte[] request)
+        {
+            int type = request[0];
+            bool byTime = request[1] == 1;
+            long start = Number(request, 2, 4), end = Number(request, 6, 4), cameras = Number(request, 10, 4);
+            string text = type == 8 ? Encoding.ASCII.GetString(request, 14, request.Length - 14) : null;
+            return Recordings.FindAll(r =>
+                (!byTime || (Seconds(r.End) >= start && Seconds(r.Start) <= end)) &&
+                (cameras & (1L << (r.Camera - 1))) != 0 &&
+                (type == 1 ? r.Event : type == 2 ? r.Alarm : type == 4 ? r.Motion : type == 8 ? r.Text.Contains(text) : true));
+        }
+
+        /// <summary>
+        /// The next ten results: the count, a spare byte, then 520 bytes each: clip index, field,
+        /// protection (1 open, 2 protected), camera map, start, end, text length and text.
+        /// </summary>
+        private byte[] SearchBlock(Session session)
+        {
+            List<Recording> block = session.SearchLeft.GetRange(0, Math.Min(10, session.SearchLeft.Count));
+            session.SearchLeft.RemoveRange(0, block.Count);
+            byte[] data = new byte[2 + 520 * block.Count];
+            data[0] = (byte)block.Count;
+            for (int i = 0; i < block.Count; i++)
+            {
+                int at = 2 + 520 * i;
+                Put(data, at, 4, block[i].Index);
+                data[at + 5] = (byte)(block[i].Protected ? 2 : 1);
+                Put(data, at + 6, 4, 1L << (block[i].Camera - 1));
+                Put(data, at + 10, 4, Seconds(block[i].Start));
+                Put(data, at + 14, 4, Seconds(block[i].End));
+                Put(data, at + 18, 2, block[i].Text.Length);
+                Encoding.ASCII.GetBytes(block[i].Text).CopyTo(data, at + 20);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// A single configuration block: its number, then its 16 bytes; the video control block
+        /// (228) holds the video control port at reply offsets 10-11.
         /// </summary>
         private byte[] BlockReply(byte blockNumber)
         {
             byte[] data = new byte[17];
             data[0] = blockNumber;
-            if (blockNumber == 228)
-            {
-                Put(data, 10, 2, VideoControlPort);
-            }
+            Array.Copy(Config, BlockOffset(blockNumber), data, 1, 16);
             return data;
         }
 

@@ -206,20 +206,19 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
 
         /// <summary>
         /// The configuration data as read, with the 16 data bytes of each block written back at
-        /// its place (block n at startIndex + 16 * (n - 1)).
+        /// its place (block n at startIndex + 16 * (n - 1)), so the data kept for the next read
+        /// holds the values sent.
         /// </summary>
         internal static byte[] SendComboBlockData(ConfigBlock[] blocks, byte[] configData, int length, int startIndex)
         {
-            byte[] data = new byte[length];
-            Array.Copy(configData, data, Math.Min(length, configData.Length));
             foreach (ConfigBlock block in blocks)
             {
                 if (block != null)
                 {
-                    Array.Copy(block.BlockData, 1, data, startIndex + 16 * (block.BlockNumber - 1), 16);
+                    Array.Copy(block.BlockData, 1, configData, startIndex + 16 * (block.BlockNumber - 1), 16);
                 }
             }
-            return Frame(MessageMapping.SendComboBlockData, data);
+            return Frame(MessageMapping.SendComboBlockData, configData);
         }
 
         #endregion

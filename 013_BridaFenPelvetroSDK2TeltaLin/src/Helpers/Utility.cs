@@ -278,7 +278,6 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             response.ResponseData = data;
             response.RequestToken = map != null ? map.RequestToken : null;
             response.UnitIPAddress = connection.UnitIPAddress;
-            response.Completed = true;
             return response;
         }
 
