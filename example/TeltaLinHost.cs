@@ -13,6 +13,7 @@ namespace Example
     {
         private readonly IRecorder _recorder = new TeltaLin().GetRecorderInterface();
         private string _configFile;
+        private IDiskAnalysis _disk;
 
         public TeltaLinHost()
         {
@@ -79,8 +80,37 @@ namespace Example
                 { "getconfig", w => { _configFile = w.Length > 1 ? w[1] : null; return _recorder.GetConfiguration(true, "getconfig").ToString(); } },
                 { "setconfig", w => _recorder.SetConfiguration(System.IO.File.ReadAllText(w[1]), "setconfig").ToString() },
                 { "template", w => ConfigValues(_recorder.GetDataTemplate()) },
+                { "volumes", w => Disk().GetRecorderVolumeInformation("volumes").ToString() },
+                { "analyze", w => (w.Length > 1 ? Disk().StartDiskAnalysis(int.Parse(w[1]), "analyze") : Disk().StartDiskAnalysis("analyze")).ToString() },
+                { "stopanalysis", w => Disk().StopDiskAnalysis("stopanalysis").ToString() },
+                { "download", w => (w.Length > 3 ? Disk().StartClipDownload(w[2].Split(',').Select(long.Parse).ToArray(), ClipDownloadType.SaveToFile, w[1], true, w[3] != "noaudio", "download")
+                    : Disk().StartClipDownload(w[2].Split(',').Select(long.Parse).ToArray(), ClipDownloadType.SaveToFile, w[1], true, "download")).ToString() },
+                { "stopdownload", w => Disk().StopClipDownload("stopdownload").ToString() },
                 { "wait", w => { System.Threading.Thread.Sleep(int.Parse(w[1])); return "waited"; } },
             };
+        }
+
+        /// <summary>
+        /// The disk analysis interface of the connection, its events hooked on first use.
+        /// </summary>
+        private IDiskAnalysis Disk()
+        {
+            IDiskAnalysis disk = _recorder.GetDiskAnalysisInterface();
+            if (disk != null && disk != _disk)
+            {
+                _disk = disk;
+                disk.StorageSummaryReceived += r => Program.Print("event StorageSummaryReceived " + Response(r) + " " + r.EventType +
+                    (r.ResponseData == null ? "" : " volumes=" + r.ResponseData.TotalVolumes + " blocks=" + r.ResponseData.TotalVideoBlocks +
+                    string.Concat(r.ResponseData.Volumes.Select(v => " | volume " + v.VolumeNumber + " blocks " + v.VideoBlocks + " " +
+                    v.OldestDateTimeStamp.ToString("HH:mm") + "-" + v.MostRecentDateTimeStamp.ToString("HH:mm")))));
+                disk.DiskAnalysisDataReceived += r => Program.Print("event DiskAnalysisDataReceived " + Response(r) + " " + r.EventType +
+                    (r.ResponseData == null ? "" : " clips=" + r.ResponseData.Count + string.Concat(r.ResponseData.Select(c => " | clip " + c.ClipIndex +
+                    " camera " + c.CameraNumber + " " + c.StartTime.ToString("HH:mm") + "-" + c.EndTime.ToString("HH:mm") +
+                    (c.VSRAlarm ? " alarm" : "") + (c.VSRMotion ? " motion" : "") + (c.ProtectedFlag ? " protected" : "")))));
+                disk.ClipReceived += r => Program.Print("event ClipReceived " + Response(r) + " " + r.EventType +
+                    (r.ResponseData == null ? "" : " clip=" + r.ResponseData.ClipIndex + " bytes=" + r.ResponseData.RawData.Length));
+            }
+            return disk;
         }
 
         /// <summary>

@@ -317,10 +317,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 return (int)RequestStatus.NotConnected;
             if (!deviceConnection.unitCapabilites.GetDiskAnalysis)
                 return (int)RequestStatus.NotSupported;
-            // Stop sends no raw data and has no duplicate check, so repeated calls each queue a
-            // request. It does not change any status property.
+            // Stop is a mini-header request for volume 255 and has no duplicate check, so repeated
+            // calls each queue a request. It does not change any status property.
             MessageRequest request = Utility.ConstructMessageRequest(
-                new MessageRequest(), null, MessageMapping.MultiVolumeMiniHeaderRequest,
+                new MessageRequest(), ProtocolRawData.MultiVolumeMiniheaderBlockRequest(byte.MaxValue), MessageMapping.MultiVolumeMiniHeaderRequest,
                 CommandTypes.DiskAnalysis, RequestCommandType.DiskAnalysis_StopAnalysis, 0,
                 false, requestToken);
             deviceRequestHandler.AddToRequestMessage(request);

@@ -49,6 +49,9 @@ namespace RecorderStandIn
         /// <summary>The recordings kept on the disks.</summary>
         public readonly List<Recording> Recordings = new List<Recording>();
 
+        /// <summary>Milliseconds to wait before answering a data block request.</summary>
+        public int DataBlockDelay;
+
         /// <summary>Every request received, as "class/type" in hex, for callers that check.</summary>
         public readonly List<string> Received = new List<string>();
 
@@ -254,6 +257,17 @@ namespace RecorderStandIn
                     break;
                 case 0x0005:
                     Reply(session, 0x64, 0x68, SearchBlock(session));
+                    break;
+                case 0x0A00:
+                    Reply(session, 0x6E, 0x00, VolumeReply());
+                    break;
+                case 0x0A04:
+                    // Volume 255 stops an analysis: no more headers.
+                    Reply(session, 0x64, 0x00, payload[0] == 255 ? new byte[0] : MiniHeaders(payload[0]));
+                    break;
+                case 0x1003:
+                    Thread.Sleep(DataBlockDelay);
+                    Reply(session, 0x74, 0x03, DataBlock(Number(payload, 0, 4)));
                     break;
                 case 0x1013:
                     Reply(session, 0x74, 0x13, AdvancedStatusReply());
@@ -540,6 +554,57 @@ namespace RecorderStandIn
                 Put(data, at + 18, 2, block[i].Text.Length);
                 Encoding.ASCII.GetBytes(block[i].Text).CopyTo(data, at + 20);
             }
+            return data;
+        }
+
+        /// <summary>
+        /// Per volume: the data blocks it holds, its oldest and newest time; then one spare byte.
+        /// </summary>
+        private byte[] VolumeReply()
+        {
+            byte[] data = new byte[2 * 12 + 1];
+            for (int volume = 0; volume < 2; volume++)
+            {
+                List<Recording> clips = Recordings.FindAll(r => r.Volume == volume);
+                Put(data, volume * 12, 4, clips.Count);
+                Put(data, volume * 12 + 4, 4, Seconds(clips[0].Start));
+                Put(data, volume * 12 + 8, 4, Seconds(clips[clips.Count - 1].End));
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// The 32-byte mini-header of each clip on the volume: session, start and end time, clip
+        /// index, camera and alarm/event flags, text flag and size, motion and protection flags.
+        /// </summary>
+        private byte[] MiniHeaders(int volume)
+        {
+            List<Recording> clips = Recordings.FindAll(r => r.Volume == volume);
+            byte[] data = new byte[32 * clips.Count];
+            for (int i = 0; i < clips.Count; i++)
+            {
+                Recording r = clips[i];
+                int at = 32 * i;
+                Put(data, at, 4, Seconds(r.Start));
+                Put(data, at + 4, 4, Seconds(r.Start));
+                Put(data, at + 8, 4, Seconds(r.End));
+                Put(data, at + 14, 4, r.Index);
+                data[at + 18] = (byte)((r.Camera << 3) | (r.Alarm ? 4 : 0) | (r.Event ? 2 : 0));
+                data[at + 19] = (byte)((r.Text != "" ? 0x80 : 0) | (r.Data().Length / 65536 + 1));
+                data[at + 24] = (byte)((r.Motion ? 0x08 : 0) | (r.Protected ? 0x80 : 0));
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// A clip's data: its index, then its bytes.
+        /// </summary>
+        private byte[] DataBlock(long index)
+        {
+            byte[] clip = Recordings[(int)index].Data();
+            byte[] data = new byte[4 + clip.Length];
+            Put(data, 0, 4, index);
+            clip.CopyTo(data, 4);
             return data;
         }
 
