@@ -21,8 +21,13 @@ namespace Example
                 case "teltalin":
                     commands = new TeltaLinHost().Commands();
                     break;
+                case "alarms":
+                    AlarmHost.Run(args[1], int.Parse(args[2]));
+                    Environment.Exit(0);
+                    return 0;
                 default:
                     Console.Error.WriteLine("usage: Example.exe teltalin  (then one command per line; help lists them)");
+                    Console.Error.WriteLine("       Example.exe alarms ADDRESS PORT");
                     return 2;
             }
             string line;

@@ -2,6 +2,8 @@ using System;
 using System.Threading;
 using System.Net;
 using BridaFen.PelvetroSDK2.Utilities;
+using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
+using Logging = BridaFen.PelvetroSDK2.Utilities.Logging;
 using BridaFen.PelvetroSDK2.AlarmAPI;
 
 namespace BridaFen.PelvetroSDK2.AlarmMonitor

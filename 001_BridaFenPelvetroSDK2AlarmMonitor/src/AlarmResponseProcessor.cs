@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using BridaFen.PelvetroSDK2.AlarmAPI;
 using BridaFen.PelvetroSDK2.Utilities;
+using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 
 namespace BridaFen.PelvetroSDK2.AlarmMonitor
 {
@@ -126,7 +127,7 @@ namespace BridaFen.PelvetroSDK2.AlarmMonitor
                 {
                     alarmData.Alarm = true;
                     alarmData.NoOfAlarmImages = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 46];
-                    alarmData.AlarmOffset = (int)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30];
+                    alarmData.AlarmOffset = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30];
                 }
                 if ((message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 33] & 0x02) != 0)
                 {
@@ -136,14 +137,14 @@ namespace BridaFen.PelvetroSDK2.AlarmMonitor
                 {
                     alarmData.PreAlarm = true;
                     alarmData.PreAlarmDateTime = Utility.DateAddCustom(Utility.ConvertBytesToLong(message.MessageData, (4 + alarmHistoryRecordLength * recordIndex) + 34 + 4, 4));
-                    alarmData.PreAlarmOffset = (int)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30 + 1];
+                    alarmData.PreAlarmOffset = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30 + 1];
                     alarmData.NoOfPreAlarmImages = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 46 + 1];
                 }
                 if ((message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 33] & 0x10) != 0)
                 {
                     alarmData.PostAlarm = true;
                     alarmData.PostAlarmDateTime = Utility.DateAddCustom(Utility.ConvertBytesToLong(message.MessageData, (4 + alarmHistoryRecordLength * recordIndex) + 34 + 8, 4));
-                    alarmData.PostAlarmOffset = (int)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30 + 2];
+                    alarmData.PostAlarmOffset = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 30 + 2];
                     alarmData.NoOfPostAlarmImages = (byte)message.MessageData[4 + alarmHistoryRecordLength * recordIndex + 46 + 2];
                 }
                 alarmDataList.Add(alarmData as IAlarmData);

@@ -49,6 +49,16 @@ namespace RecorderStandIn
         /// <summary>The recordings kept on the disks.</summary>
         public readonly List<Recording> Recordings = new List<Recording>();
 
+        /// <summary>
+        /// Unit actions as the unit reports them: flags (2 disks/fans changed, 64 event log
+        /// available), front switch, alarm history available, camera disk activity and its
+        /// cameras, failed fans, failed disks, clock and board flags.
+        /// </summary>
+        public byte[] UnitActions = { 66, 0, 1, 1, 0, 0, 0, 0x0F, 0, 0, 0, 0x02, 0, 0, 0, 0x08, 0x02 };
+
+        /// <summary>Clients that connected and disconnected: address, time and whether it connected.</summary>
+        public readonly List<Tuple<IPAddress, DateTime, bool>> ConnectionHistory = new List<Tuple<IPAddress, DateTime, bool>>();
+
         /// <summary>Milliseconds to wait before answering a data block request.</summary>
         public int DataBlockDelay;
 
@@ -171,7 +181,7 @@ namespace RecorderStandIn
         private void Serve(TcpClient client)
         {
             NetworkStream stream = client.GetStream();
-            Session session = new Session { Stream = stream };
+            Session session = new Session { Stream = stream, Address = ((IPEndPoint)client.Client.RemoteEndPoint).Address };
             lock (_sessions)
             {
                 _sessions.Add(session);
@@ -213,6 +223,10 @@ namespace RecorderStandIn
                 if (session.Connected)
                 {
                     Interlocked.Decrement(ref _connectedClients);
+                    lock (ConnectionHistory)
+                    {
+                        ConnectionHistory.Add(Tuple.Create(session.Address, DateTime.Now, false));
+                    }
                 }
                 client.Close();
             }
@@ -222,6 +236,7 @@ namespace RecorderStandIn
         {
             public NetworkStream Stream;
             public bool Connected;
+            public IPAddress Address;
             public long EventMask;
             public List<Recording> SearchLeft = new List<Recording>();
         }
@@ -257,6 +272,15 @@ namespace RecorderStandIn
                     break;
                 case 0x0005:
                     Reply(session, 0x64, 0x68, SearchBlock(session));
+                    break;
+                case 0x0600:
+                    Reply(session, 0x6A, 0x00, AlarmHistory());
+                    break;
+                case 0x0601:
+                    Reply(session, 0x6A, 0x01, (byte[])UnitActions.Clone());
+                    break;
+                case 0x0602:
+                    Reply(session, 0x6A, 0x02, ConnectionHistoryReply());
                     break;
                 case 0x0A00:
                     Reply(session, 0x6E, 0x00, VolumeReply());
@@ -320,6 +344,10 @@ namespace RecorderStandIn
             {
                 session.Connected = true;
                 Interlocked.Increment(ref _connectedClients);
+                lock (ConnectionHistory)
+                {
+                    ConnectionHistory.Add(Tuple.Create(session.Address, DateTime.Now, true));
+                }
             }
             return new byte[] { (byte)(accepted ? 1 : 0), 0, 0, Family };
         }
@@ -555,6 +583,52 @@ namespace RecorderStandIn
                 Encoding.ASCII.GetBytes(block[i].Text).CopyTo(data, at + 20);
             }
             return data;
+        }
+
+        /// <summary>
+        /// The alarm records, one per recording with an alarm: connection type, video format,
+        /// record length (49), a spare byte, then per record the camera, its title (16 bytes from
+        /// byte 2), clip index (18), alarm mask (22), flags (33: 1 alarm), alarm time (34) and
+        /// image count (46).
+        /// </summary>
+        private byte[] AlarmHistory()
+        {
+            List<Recording> alarms = Recordings.FindAll(r => r.Alarm);
+            byte[] data = new byte[4 + 49 * alarms.Count];
+            data[0] = 6;
+            data[2] = 49;
+            for (int i = 0; i < alarms.Count; i++)
+            {
+                int at = 4 + 49 * i;
+                data[at] = (byte)alarms[i].Camera;
+                Encoding.ASCII.GetBytes("Camera " + alarms[i].Camera).CopyTo(data, at + 2);
+                Put(data, at + 18, 4, alarms[i].Index);
+                Put(data, at + 22, 4, 1L << alarms[i].Camera);
+                data[at + 33] = 0x01;
+                Put(data, at + 34, 4, Seconds(alarms[i].Start));
+                data[at + 46] = 3;
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// The count, then 9 bytes per entry: the client's address, the time, and the state
+        /// (1 connected, 4 normal connection).
+        /// </summary>
+        private byte[] ConnectionHistoryReply()
+        {
+            lock (ConnectionHistory)
+            {
+                byte[] data = new byte[1 + 9 * ConnectionHistory.Count];
+                data[0] = (byte)ConnectionHistory.Count;
+                for (int i = 0; i < ConnectionHistory.Count; i++)
+                {
+                    ConnectionHistory[i].Item1.GetAddressBytes().CopyTo(data, 1 + 9 * i);
+                    Put(data, 5 + 9 * i, 4, Seconds(ConnectionHistory[i].Item2));
+                    data[9 + 9 * i] = (byte)((ConnectionHistory[i].Item3 ? 1 : 0) | 4);
+                }
+                return data;
+            }
         }
 
         /// <summary>

@@ -112,6 +112,30 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             return Encoding.ASCII.GetString(data, offset, length).TrimEnd('\0');
         }
 
+        /// <summary>
+        /// The count bytes ending at data[high], sent most significant first, as bits (bit 0 is
+        /// the lowest bit of data[high]).
+        /// </summary>
+        internal static System.Collections.BitArray GetBitArray(byte[] data, int high, int count)
+        {
+            byte[] bytes = new byte[count];
+            CopyArrayRev(bytes, data, high, high - count + 1);
+            return new System.Collections.BitArray(bytes);
+        }
+
+        /// <summary>
+        /// True when any of the four flag bytes from offset is set.
+        /// </summary>
+        internal static bool IsDiskOrFanFailed(byte[] data, int offset)
+        {
+            return ConvertBytesToLong(data, offset, 4) != 0;
+        }
+
+        internal static string GetIPAddress(byte[] data, int offset)
+        {
+            return data[offset] + "." + data[offset + 1] + "." + data[offset + 2] + "." + data[offset + 3];
+        }
+
         internal static byte StringToAsci(string text)
         {
             return (byte)text[0];
