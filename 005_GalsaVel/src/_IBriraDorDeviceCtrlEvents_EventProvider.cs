@@ -103,7 +103,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 		public void Dispose()
 		{
-			this.Finalize();
+			this.ReleaseEventSinks();
 			GC.SuppressFinalize(this);
 		}
 	}
