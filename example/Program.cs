@@ -21,12 +21,16 @@ namespace Example
                 case "teltalin":
                     commands = new TeltaLinHost().Commands();
                     break;
+                case "audio":
+                    commands = new AudioHost().Commands();
+                    break;
                 case "alarms":
                     AlarmHost.Run(args[1], int.Parse(args[2]));
                     Environment.Exit(0);
                     return 0;
                 default:
                     Console.Error.WriteLine("usage: Example.exe teltalin  (then one command per line; help lists them)");
+                    Console.Error.WriteLine("       Example.exe audio  (then one command per line; help lists them)");
                     Console.Error.WriteLine("       Example.exe alarms ADDRESS PORT");
                     return 2;
             }
@@ -59,7 +63,8 @@ namespace Example
                 }
                 catch (Exception ex)
                 {
-                    Print(words[0] + " -> " + ex.GetType().Name + ": " + ex.Message);
+                    Print(words[0] + " -> " + ex.GetType().Name + ": " + ex.Message +
+                        (ex.GetBaseException() != ex ? " (" + ex.GetBaseException().Message + ")" : ""));
                 }
             }
             // The SDK's worker threads keep running; the host ends with its input.

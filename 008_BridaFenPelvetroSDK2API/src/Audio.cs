@@ -17,7 +17,11 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// Values 0 to 2, from lowest to highest quality.
         /// </summary>
-        Normal = 0, Good = 1, Best = 2
+        Normal = 0, Good = 1, Best = 2,
+        // The names the plug-ins use, and the members they add.
+        Low = Normal,
+        Medium = Good,
+        High = Best
     }
 
     public interface IAudioSource

@@ -43,7 +43,9 @@ namespace BridaFen.PelvetroSDK2.API
       DVMRe7,
       DVMRe8,
       DVMRe9,
-      DVMRe10
+      DVMRe10,
+      VideoCard,
+      PanTiltZoomCamera
     }
 
     public enum DeviceStreamingMode
