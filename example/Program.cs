@@ -24,6 +24,9 @@ namespace Example
                 case "audio":
                     commands = new AudioHost().Commands();
                     break;
+                case "imageeditor":
+                    ImageEditorHost.Run(args.Length > 1 ? args[1] : null);
+                    return 0;
                 case "alarms":
                     AlarmHost.Run(args[1], int.Parse(args[2]));
                     Environment.Exit(0);
@@ -32,6 +35,7 @@ namespace Example
                     Console.Error.WriteLine("usage: Example.exe teltalin  (then one command per line; help lists them)");
                     Console.Error.WriteLine("       Example.exe audio  (then one command per line; help lists them)");
                     Console.Error.WriteLine("       Example.exe alarms ADDRESS PORT");
+                    Console.Error.WriteLine("       Example.exe imageeditor [FILE.bmp]");
                     return 2;
             }
             string line;

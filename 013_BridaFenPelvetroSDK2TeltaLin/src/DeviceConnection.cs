@@ -1457,6 +1457,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             if (!isExists && DeviceRequestHandler.ProtocolMessageMap != null)
             {
                 ProtocolMessageMap mapping = null;
+                // Locked as the response side locks it while it removes answered requests.
+                lock (DeviceRequestHandler.ProtocolMessageMap)
                 for (int index = 0; index < DeviceRequestHandler.ProtocolMessageMap.Count; index++)
                 {
                     mapping = DeviceRequestHandler.ProtocolMessageMap[index];
