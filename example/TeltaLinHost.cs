@@ -14,6 +14,8 @@ namespace Example
         private readonly IRecorder _recorder = new TeltaLin().GetRecorderInterface();
         private string _configFile;
         private IDiskAnalysis _disk;
+        private readonly Dictionary<int, RendererStandIn.Renderer> _renderers = new Dictionary<int, RendererStandIn.Renderer>();
+        private readonly Dictionary<int, IVideoInput> _joined = new Dictionary<int, IVideoInput>();
 
         public TeltaLinHost()
         {
@@ -86,8 +88,84 @@ namespace Example
                 { "download", w => (w.Length > 3 ? Disk().StartClipDownload(w[2].Split(',').Select(long.Parse).ToArray(), ClipDownloadType.SaveToFile, w[1], true, w[3] != "noaudio", "download")
                     : Disk().StartClipDownload(w[2].Split(',').Select(long.Parse).ToArray(), ClipDownloadType.SaveToFile, w[1], true, "download")).ToString() },
                 { "stopdownload", w => Disk().StopClipDownload("stopdownload").ToString() },
+                { "open", w => Input(w[1]).OpenVideoSession(w[2] == "live" ? VideoModeType.Live : VideoModeType.Playback).ToString() },
+                { "close", w => Input(w[1]).CloseVideoSession().ToString() },
+                { "playback", w => Playback(Input(w[1]).GetPlayBackInterface(), w) },
+                { "record", w => Input(w[1]).StartRecordingToFile(new RecordParams { PFilepath = w[2], POverwriteFileIfExists = true }).ToString() },
+                { "stoprecord", w => Input(w[1]).StopRecordingToFile().ToString() },
+                { "throttle", w => { _renderers[int.Parse(w[1])].Throttle(w[2] == "on"); return "asked"; } },
+                { "ptz", w => Ptz(Input(w[1]).GetPTZInterface(), w) },
                 { "wait", w => { System.Threading.Thread.Sleep(int.Parse(w[1])); return "waited"; } },
             };
+        }
+
+        /// <summary>
+        /// A video input of the connection, its events hooked and a renderer joined to it on
+        /// first use.
+        /// </summary>
+        private IVideoInput Input(string index)
+        {
+            int i = int.Parse(index);
+            IVideoInput input = _recorder.GetVideoInputEnum().Get(i);
+            if (!_renderers.ContainsKey(i) || _joined[i] != input)
+            {
+                _renderers[i] = new RendererStandIn.Renderer((IStreamComms)input, Program.Print);
+                _joined[i] = input;
+                input.VideoStreamStatusEvent += r => Program.Print("event VideoStreamStatusEvent input=" + i + " " + r.ResponseData.EventType);
+                input.RecordEvent += r => Program.Print("event RecordEvent input=" + i + " " + r.ResponseData.StatusType);
+            }
+            return input;
+        }
+
+        /// <summary>
+        /// playback I play|pause|unpause|stop|rewind ID|forward ID|fieldadvance|fieldreverse|goto HH:MM:SS
+        /// </summary>
+        private string Playback(IPlayBack playback, string[] w)
+        {
+            switch (w[2])
+            {
+                case "play": return ((IVideoInput)playback).Play().ToString();
+                case "pause": return playback.Pause().ToString();
+                case "unpause": return playback.UnPause().ToString();
+                case "stop": return playback.Stop().ToString();
+                case "rewind": return playback.Rewind(int.Parse(w[3])).ToString();
+                case "forward": return playback.Forward(int.Parse(w[3])).ToString();
+                case "fieldadvance": return playback.FieldAdvance().ToString();
+                case "fieldreverse": return playback.FieldReverse().ToString();
+                case "goto": return playback.GoToTimeStamp(DateTime.Today.Add(TimeSpan.Parse(w[3]))).ToString();
+                default: return "speeds " + string.Join(",", playback.GetSupportedSpeedMultiplierIds().Select(id => id + "=" + playback.GetSpeedMultiplierAmount(id)));
+            }
+        }
+
+        /// <summary>
+        /// ptz I pan left|right N, tilt up|down N, zoom in|out N, focus near|far N, iris open|close N,
+        /// stop pan|tilt|zoom|focus|iris, preset N, savepreset N, tour N, macro N, autopan
+        /// </summary>
+        private static string Ptz(IPTZ ptz, string[] w)
+        {
+            Func<int> speed = () => int.Parse(w[4]);
+            switch (w[2])
+            {
+                case "pan": return ptz.StartPan(w[3] == "left" ? LeftRightMode.Left : LeftRightMode.Right, speed()).ToString();
+                case "tilt": return ptz.StartTilt(w[3] == "up" ? UpDownMode.Up : UpDownMode.Down, speed()).ToString();
+                case "zoom": return ptz.StartZoom(w[3] == "in" ? InOutMode.In : InOutMode.Out, speed()).ToString();
+                case "focus": return ptz.StartFocus(w[3] == "near" ? NearFarMode.Near : NearFarMode.Far, speed()).ToString();
+                case "iris": return ptz.StartIris(w[3] == "open" ? OpenCloseMode.Open : OpenCloseMode.Close, speed()).ToString();
+                case "stop":
+                    switch (w[3])
+                    {
+                        case "pan": return ptz.StopPan().ToString();
+                        case "tilt": return ptz.StopTilt().ToString();
+                        case "zoom": return ptz.StopZoom().ToString();
+                        case "focus": return ptz.StopFocus().ToString();
+                        default: return ptz.StopIris().ToString();
+                    }
+                case "preset": return ptz.LoadPreset(int.Parse(w[3])).ToString();
+                case "savepreset": return ptz.SavePreset(int.Parse(w[3])).ToString();
+                case "tour": return ptz.RunTour(int.Parse(w[3])).ToString();
+                case "macro": return ptz.RunMacro(int.Parse(w[3])).ToString();
+                default: return ptz.AutoPan().ToString();
+            }
         }
 
         /// <summary>

@@ -59,6 +59,12 @@ namespace RecorderStandIn
         /// <summary>Clients that connected and disconnected: address, time and whether it connected.</summary>
         public readonly List<Tuple<IPAddress, DateTime, bool>> ConnectionHistory = new List<Tuple<IPAddress, DateTime, bool>>();
 
+        /// <summary>Video control requests received: "stream command speed time", or "stream throttle direction".</summary>
+        public readonly List<string> VideoCommands = new List<string>();
+        /// <summary>PTZ requests received: "camera command speed parameter".</summary>
+        public readonly List<string> PtzCommands = new List<string>();
+        private int _nextStreamId = 1;
+
         /// <summary>Milliseconds to wait before answering a data block request.</summary>
         public int DataBlockDelay;
 
@@ -239,6 +245,7 @@ namespace RecorderStandIn
             public IPAddress Address;
             public long EventMask;
             public List<Recording> SearchLeft = new List<Recording>();
+            public Dictionary<int, TcpClient> Streams = new Dictionary<int, TcpClient>();
         }
 
         /// <summary>
@@ -281,6 +288,30 @@ namespace RecorderStandIn
                     break;
                 case 0x0602:
                     Reply(session, 0x6A, 0x02, ConnectionHistoryReply());
+                    break;
+                case 0x1000:
+                    Reply(session, 0x74, 0x00, OpenStream(session, payload));
+                    break;
+                case 0x1001:
+                    CloseStreams(session, payload[0] == 1 ? -1 : (int)Number(payload, 1, 2));
+                    Reply(session, 0x74, 0x01, new byte[] { 0 });
+                    break;
+                case 0x1002:
+                    lock (VideoCommands)
+                    {
+                        VideoCommands.Add(payload[2] == 0xFE ? Number(payload, 0, 2) + " throttle " + payload[3]
+                            : Number(payload, 0, 2) + " " + payload[2] + " " + Number(payload, 3, 2) + " " + Number(payload, 5, 4));
+                    }
+                    Reply(session, 0x74, 0x02, new byte[] { 0, payload[0], payload[1] });
+                    break;
+                case 0x1006:
+                    Reply(session, 0x74, 0x06, new byte[] { 0 });
+                    break;
+                case 0x0700:
+                    lock (PtzCommands)
+                    {
+                        PtzCommands.Add(payload[0] + " " + payload[1] + " " + payload[2] + " " + payload[3]);
+                    }
                     break;
                 case 0x0A00:
                     Reply(session, 0x6E, 0x00, VolumeReply());
@@ -628,6 +659,52 @@ namespace RecorderStandIn
                     data[9 + 9 * i] = (byte)((ConnectionHistory[i].Item3 ? 1 : 0) | 4);
                 }
                 return data;
+            }
+        }
+
+        /// <summary>
+        /// Opens a stream: stream type, camera, destination port (2 bytes) and address (4). The
+        /// reply gives "opened", the stream's ID and its port. The stream goes to the destination
+        /// as one text line per stream over TCP, where something listens there.
+        /// </summary>
+        private byte[] OpenStream(Session session, byte[] request)
+        {
+            int id = Interlocked.Increment(ref _nextStreamId);
+            int port = (int)Number(request, 2, 2);
+            IPAddress destination = new IPAddress(new[] { request[4], request[5], request[6], request[7] });
+            try
+            {
+                TcpClient video = new TcpClient();
+                video.Connect(destination, port);
+                byte[] line = Encoding.ASCII.GetBytes(string.Format("STREAM {0} camera {1} type {2}\n", id, request[1] + 1, request[0]));
+                video.GetStream().Write(line, 0, line.Length);
+                lock (session.Streams)
+                {
+                    session.Streams[id] = video;
+                }
+            }
+            catch (SocketException)
+            {
+            }
+            byte[] data = new byte[5];
+            data[0] = 1;
+            Put(data, 1, 2, id);
+            Put(data, 3, 2, port);
+            return data;
+        }
+
+        private static void CloseStreams(Session session, int id)
+        {
+            lock (session.Streams)
+            {
+                foreach (int stream in new List<int>(session.Streams.Keys))
+                {
+                    if (id == -1 || stream == id)
+                    {
+                        session.Streams[stream].Close();
+                        session.Streams.Remove(stream);
+                    }
+                }
             }
         }
 
