@@ -27,6 +27,8 @@ namespace Example
                 case "imageeditor":
                     ImageEditorHost.Run(args.Length > 1 ? args[1] : null);
                     return 0;
+                case "vsrconfig":
+                    return VsrConfigHost.Main(args[1]);
                 case "alarms":
                     AlarmHost.Run(args[1], int.Parse(args[2]));
                     Environment.Exit(0);
@@ -36,6 +38,7 @@ namespace Example
                     Console.Error.WriteLine("       Example.exe audio  (then one command per line; help lists them)");
                     Console.Error.WriteLine("       Example.exe alarms ADDRESS PORT");
                     Console.Error.WriteLine("       Example.exe imageeditor [FILE.bmp]");
+                    Console.Error.WriteLine("       Example.exe vsrconfig CONFIGURATION.xml");
                     return 2;
             }
             string line;

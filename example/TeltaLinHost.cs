@@ -13,6 +13,7 @@ namespace Example
     {
         private readonly IRecorder _recorder = new TeltaLin().GetRecorderInterface();
         private string _configFile;
+        private string _configuration;
         private IDiskAnalysis _disk;
         private readonly Dictionary<int, RendererStandIn.Renderer> _renderers = new Dictionary<int, RendererStandIn.Renderer>();
         private readonly Dictionary<int, IVideoInput> _joined = new Dictionary<int, IVideoInput>();
@@ -36,6 +37,7 @@ namespace Example
                 x.EndTime.ToString("HH:mm") + " " + x.Flag + (x.Text == "" ? "" : " '" + x.Text + "'")))));
             _recorder.ConfigurationDataReceived += r =>
             {
+                _configuration = r.ResponseData;
                 Program.Print("event ConfigurationDataReceived " + Response(r) + " " + ConfigValues(r.ResponseData));
                 if (_configFile != null && r.ResponseData != null)
                 {
@@ -81,6 +83,7 @@ namespace Example
                 { "stopsearch", w => _recorder.StopVideoSearch("stop").ToString() },
                 { "getconfig", w => { _configFile = w.Length > 1 ? w[1] : null; return _recorder.GetConfiguration(true, "getconfig").ToString(); } },
                 { "setconfig", w => _recorder.SetConfiguration(System.IO.File.ReadAllText(w[1]), "setconfig").ToString() },
+                { "screen", w => VsrConfigHost.Open(_configuration) },
                 { "template", w => ConfigValues(_recorder.GetDataTemplate()) },
                 { "volumes", w => Disk().GetRecorderVolumeInformation("volumes").ToString() },
                 { "analyze", w => (w.Length > 1 ? Disk().StartDiskAnalysis(int.Parse(w[1]), "analyze") : Disk().StartDiskAnalysis("analyze")).ToString() },

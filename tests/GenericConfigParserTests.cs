@@ -58,6 +58,14 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void AShortStringLosesItsPadding()
+        {
+            _blocks[2] = new byte[17];
+            System.Text.Encoding.ASCII.GetBytes("REC-ONE").CopyTo(_blocks[2], 1);
+            Assert.Equal("REC-ONE", Value(Read(), "Identity", "UnitName"));
+        }
+
+        [Fact]
         public void GroupTypesReadOneTwoAndPerByteBits()
         {
             XmlDocument doc = Read();

@@ -420,10 +420,10 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                     Array.Copy(data, 1, resultByteArray, destBeginByte, destEndByte);
                     destBeginByte = destBeginByte + 16;
                 }
-                // Unused tail bytes stay zero and are decoded as NUL characters; Trim removes
-                // white space, and in current .NET versions trailing NULs are not white space.
+                // Unused tail bytes stay zero and are decoded as NUL characters, which are not
+                // white space and cannot stand in XML, so they are cut off before the Trim.
                 asciiBlockData = Encoding.UTF8.GetString(resultByteArray);
-                XMLUtil.setAttribute(paramNode, "value", asciiBlockData.Trim());
+                XMLUtil.setAttribute(paramNode, "value", asciiBlockData.TrimEnd('\0').Trim());
             }
         }
 

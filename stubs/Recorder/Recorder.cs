@@ -94,6 +94,21 @@ namespace RecorderStandIn
             Config[BlockOffset(4) + 3] = 0x02;
             Config[BlockOffset(5)] = 0x07;
             Put(Config, BlockOffset(228) + 9, 2, VideoControlPort);
+            // What the configuration screens show: camera titles, record and alarm settings,
+            // the mail server, the stream address and port, the NTP server.
+            for (int camera = 1; camera <= 4; camera++)
+            {
+                Encoding.ASCII.GetBytes("Camera " + camera).CopyTo(Config, BlockOffset(23 + camera));
+            }
+            Config[BlockOffset(20) + 1] = 7;
+            Config[BlockOffset(20) + 4] = 3;
+            Config[BlockOffset(28)] = 5;
+            Config[BlockOffset(28) + 7] = 1;
+            Config[BlockOffset(29) + 2] = 1;
+            Encoding.ASCII.GetBytes("mail.example.net").CopyTo(Config, BlockOffset(34));
+            Put(Config, BlockOffset(35) + 5, 2, 8000);
+            new byte[] { 127, 0, 0, 1 }.CopyTo(Config, BlockOffset(35) + 7);
+            new byte[] { 127, 0, 0, 2 }.CopyTo(Config, BlockOffset(36) + 10);
             // Four cameras recorded an hour each over the last six hours.
             DateTime first = DateTime.Today.AddHours(DateTime.Now.Hour - 6);
             for (int hour = 0; hour < 6; hour++)
@@ -266,6 +281,10 @@ namespace RecorderStandIn
                     Reply(session, 0x68, 0x00, BlockReply(payload[0]));
                     break;
                 case 0x0403:
+                    // The unit's clock: hour, minute, second, month, day, year - 2000.
+                    DateTime now = DateTime.Now;
+                    new byte[] { (byte)now.Hour, (byte)now.Minute, (byte)now.Second, (byte)now.Month, (byte)now.Day, (byte)(now.Year - 2000) }
+                        .CopyTo(Config, BlockOffset(37) + 4);
                     Reply(session, 0x68, 0x03, (byte[])Config.Clone());
                     break;
                 case 0x0404:
