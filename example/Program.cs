@@ -28,7 +28,7 @@ namespace Example
                     ImageEditorHost.Run(args.Length > 1 ? args[1] : null);
                     return 0;
                 case "vsrconfig":
-                    return VsrConfigHost.Main(args[1]);
+                    return VsrConfigHost.Show(args[1]);
                 case "alarms":
                     AlarmHost.Run(args[1], int.Parse(args[2]));
                     Environment.Exit(0);

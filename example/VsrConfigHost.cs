@@ -30,7 +30,7 @@ namespace Example
             return "screen opened";
         }
 
-        public static int Main(string file)
+        public static int Show(string file)
         {
             Run(File.ReadAllText(file));
             return 0;
