@@ -532,7 +532,6 @@ namespace WRControlDev
     /// flag, and is listed so the class can be cast to it.
     /// </summary>
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FControl)]
-    [System.Runtime.InteropServices.TypeLibVersionAttribute(4, 0)]
     [System.Runtime.InteropServices.GuidAttribute("B390BDD2-C07E-4BDD-AB55-2DBDE6395B37")]
     [System.Runtime.InteropServices.ComImport()]
     public interface WaveletReader
@@ -546,7 +545,6 @@ namespace WRControlDev
     /// value must stay identical in both places.
     /// </summary>
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    [System.Runtime.InteropServices.TypeLibVersionAttribute(4, 0)]
     [System.Runtime.InteropServices.GuidAttribute("450DA420-8575-4E63-9685-4D49403FE0E7")]
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(WRControlDev._WaveletReader), typeof(WRControlDev.__WaveletReader_Event))]
     [System.Runtime.InteropServices.ComImport()]
@@ -560,7 +558,6 @@ namespace WRControlDev
     /// binding, but each DispId and parameter list must match the control exactly.
     /// </summary>
     [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
-    [System.Runtime.InteropServices.TypeLibVersionAttribute(4, 0)]
     [System.Runtime.InteropServices.GuidAttribute("69B31F94-E8C2-4B21-8DBC-61A597D2AF7D")]
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.ComImport()]

@@ -2548,7 +2548,7 @@ namespace WRControlDev
         /// </summary>
         public void Dispose()
         {
-            this.Finalize();
+            this.ReleaseEventSinks();
             // Suppressing finalization after the explicit call keeps the garbage collector from
             // running the same cleanup a second time on this instance.
             GC.SuppressFinalize(this);
