@@ -28,6 +28,14 @@ namespace BridaFen.PelvetroSDK2.Tests
             Heard.WaitFor("ConnectStatus " + ConnectResponseType.InvalidIPAddress);
             Assert.Equal(4, Connection.Connect("127.0.0.1", Recorder.Port, ConnectionType.Priority3, "t"));
             Heard.WaitFor("ConnectStatus " + ConnectResponseType.PriorityNotSupported);
+
+            // A refused port only cleans the connection up; no status is raised.
+            int port = Recorder.Port;
+            Recorder.Stop();
+            Assert.Equal(0, Connection.Connect("127.0.0.1", port, ConnectionType.Priority1, "t"));
+            System.Threading.Thread.Sleep(500);
+            Assert.False(Heard.Heard("ConnectStatus"));
+            Assert.False(Connection.IsDeviceConnected);
         }
 
         [Fact]
