@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -118,6 +119,33 @@ namespace BridaFen.PelvetroSDK2.Tests
             Assert.True(Math.Abs(Pixels[left] - Pixels[right]) < Math.Abs(before[left] - before[right]));
             Run("toolStripBtnUndo_Click");
             Assert.Equal(_card, Pixels);
+        }
+
+        /// <summary>
+        /// Save, answering the file dialog with a file name of the chosen type.
+        /// </summary>
+        [Theory]
+        [InlineData(1, ".jpg", new byte[] { 0xFF, 0xD8 })]
+        [InlineData(2, ".bmp", new byte[] { 0x42, 0x4D })]
+        [InlineData(3, ".gif", new byte[] { 0x47, 0x49 })]
+        public void SaveWritesEachFormat(int filterIndex, string extension, byte[] signature)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+            SaveFileDialog dialog = Field<SaveFileDialog>("saveFileDialog1");
+            dialog.FilterIndex = filterIndex;
+            Timer answer = new Timer { Interval = 300 };
+            answer.Tick += (s, e) =>
+            {
+                answer.Stop();
+                // Mono's file dialog: type the name, press Save.
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = file;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { dialog, EventArgs.Empty });
+            };
+            answer.Start();
+            Run("toolStripBtnSave_Click");
+            byte[] saved = File.ReadAllBytes(file);
+            Assert.Equal(signature, saved.Take(2).ToArray());
+            File.Delete(file);
         }
 
         [Fact]
