@@ -21,6 +21,13 @@ namespace Example
                 case "teltalin":
                     commands = new TeltaLinHost().Commands();
                     break;
+                case "wrdevsoft":
+                    commands = new TeltaLinHost(new BridaFen.PelvetroSDK2.WRDevSoft.DeviceConnection()).Commands();
+                    // The recorder stand-in behind the WaveletReader control: refuse CODE, mute on|off, drop.
+                    commands["refuse"] = w => (AxWRControlDev.WaveletRecorder.ConnectStatus = short.Parse(w[1])).ToString();
+                    commands["mute"] = w => (AxWRControlDev.WaveletRecorder.Mute = w[1] == "on").ToString();
+                    commands["drop"] = w => { AxWRControlDev.WaveletRecorder.DropSessions(); return "dropped"; };
+                    break;
                 case "audio":
                     commands = new AudioHost().Commands();
                     break;
@@ -35,6 +42,7 @@ namespace Example
                     return 0;
                 default:
                     Console.Error.WriteLine("usage: Example.exe teltalin  (then one command per line; help lists them)");
+                    Console.Error.WriteLine("       Example.exe wrdevsoft  (the same commands as teltalin, connect IP PORT PASSWORD Normal)");
                     Console.Error.WriteLine("       Example.exe audio  (then one command per line; help lists them)");
                     Console.Error.WriteLine("       Example.exe alarms ADDRESS PORT");
                     Console.Error.WriteLine("       Example.exe imageeditor [FILE.bmp]");

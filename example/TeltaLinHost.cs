@@ -7,19 +7,25 @@ using BridaFen.PelvetroSDK2.TeltaLin;
 namespace Example
 {
     /// <summary>
-    /// The TeltaLin plug-in (013) as a host uses it: one recorder connection and its events.
+    /// The TeltaLin plug-in (013), or another recorder connection such as WRDevSoft's (014), as a
+    /// host uses it: one recorder connection and its events.
     /// </summary>
     public class TeltaLinHost
     {
-        private readonly IRecorder _recorder = new TeltaLin().GetRecorderInterface();
+        private readonly IRecorder _recorder;
         private string _configFile;
         private string _configuration;
         private IDiskAnalysis _disk;
         private readonly Dictionary<int, RendererStandIn.Renderer> _renderers = new Dictionary<int, RendererStandIn.Renderer>();
         private readonly Dictionary<int, IVideoInput> _joined = new Dictionary<int, IVideoInput>();
 
-        public TeltaLinHost()
+        public TeltaLinHost() : this(new TeltaLin().GetRecorderInterface())
         {
+        }
+
+        public TeltaLinHost(IRecorder recorder)
+        {
+            _recorder = recorder;
             _recorder.ConnectStatus += r => Program.Print("event ConnectStatus " + r.ConnectStatus + " unit=" + r.UnitIPAddress);
             _recorder.DisConnected += r => Program.Print("event DisConnected " + Response(r));
             _recorder.TimedOut += r => Program.Print("event TimedOut " + Response(r));
@@ -195,12 +201,13 @@ namespace Example
         }
 
         /// <summary>
-        /// connect IP PORT [PASSWORD]
+        /// connect IP PORT [PASSWORD [PRIORITY]]
         /// </summary>
         private string Connect(string[] w)
         {
             _recorder.Password = w.Length > 3 ? w[3] : "";
-            return _recorder.Connect(w[1], int.Parse(w[2]), ConnectionType.Priority1, "connect").ToString();
+            ConnectionType priority = w.Length > 4 ? (ConnectionType)Enum.Parse(typeof(ConnectionType), w[4], true) : ConnectionType.Priority1;
+            return _recorder.Connect(w[1], int.Parse(w[2]), priority, "connect").ToString();
         }
 
         /// <summary>

@@ -22,7 +22,14 @@ namespace BridaFen.PelvetroSDK2.API
     public enum VideoModeType {Live, Playback,
         // The names the plug-ins use, and the members they add.
         LIVEPLAY = Live,
-        PLAYBACK = Playback}
+        PLAYBACK = Playback,
+        MAIN = Live,
+        SUB = Playback}
+
+    /// <summary>
+    /// The video mode as the WRDevSoft wavelets number it: the same values as VideoModeType.
+    /// </summary>
+    public enum VideoMode { LiveMode = VideoModeType.Live, PlaybackMode = VideoModeType.Playback }
 
     public interface IVideoStream : IVideoInput
     {

@@ -45,7 +45,16 @@ namespace BridaFen.PelvetroSDK2.API
       DVMRe9,
       DVMRe10,
       VideoCard,
-      PanTiltZoomCamera
+      PanTiltZoomCamera,
+      CustomEncoderWavelet,
+      DVM_RE,
+      EncoderMpeg16,
+      EncoderMpegQuad,
+      EncoderMpegSingle,
+      EncoderWavelet,
+      EncoderWavelet16,
+      EncoderWaveletQuad,
+      NONE = UnKnown
     }
 
     public enum DeviceStreamingMode

@@ -85,7 +85,17 @@ namespace BridaFen.PelvetroSDK2.API
         StopAllClipDownloads,
         Undefined,
         Connect,
-        DeleteClip
+        DeleteClip,
+        AddALLNotification,
+        DiskAnalysisDataACK,
+        ImageQuality,
+        OldFrontPanel,
+        STOP_DOWNLOAD = DISKANALYSIS_CLIP_DOWNLOAD_STOPPED,
+        SearchStop,
+        SeekRequestResponse = CMD_SEEK_SENT,
+        SendPTZCommand = SENT_PTZ_COMMAND,
+        SetConfigurationResponse = ACK_CONFIG_DATA_UPDATED,
+        UnSubscribeAlarms
     }
 
     /// <summary>

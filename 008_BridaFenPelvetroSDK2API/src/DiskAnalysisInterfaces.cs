@@ -9,7 +9,8 @@ namespace BridaFen.PelvetroSDK2.API
         // The names the plug-ins use, and the members they add.
         SaveToFile = DOWNLOAD,
         GetAsync = PLAY,
-        SaveToDiskASF = 3
+        SaveToDiskASF = 3,
+        Play = PLAY
     }
 
     /// <summary>
@@ -30,7 +31,15 @@ namespace BridaFen.PelvetroSDK2.API
         Success = COMPLETED,
         Failed = ERROR,
         Failure = ERROR,
-        Recieved = 5
+        Recieved = 5,
+        COMPLETE = COMPLETED,
+        EXTRACTING = INPROGRESS,
+        Error = ERROR,
+        RequestSent = STARTED,
+        Requested = STARTED,
+        Started = STARTED,
+        Stopped = 6,
+        RECORDING_ALERT = 7
     }
 
     /// <summary>
@@ -49,7 +58,11 @@ namespace BridaFen.PelvetroSDK2.API
         Completed = DISKANALYSIS_EXTRACTION_COMPLETED,
         AllClipsDownloaded = CLIPDOWNLOAD_COMPLETED,
         EncounteredNewClip = 6,
-        CIInfoForVolumeReceived
+        CIInfoForVolumeReceived,
+        ALL_REQUEST_COMPLETE = DISKANALYSIS_EXTRACTION_COMPLETED,
+        CLIP_DOWNLOADED = CLIPDOWNLOAD_COMPLETED,
+        CLIP_READING = CLIP_RECEIVED,
+        ONE_REQUEST_COMPLETE = 8
     }
 
     /// <summary>

@@ -33,6 +33,12 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// ImagesQuality no data
         /// </summary>
-        NoData = 6
+        NoData = 6,
+        Poor = 7,
+        Acceptable,
+        Good,
+        Better,
+        Best,
+        Manual
     }
 }

@@ -270,7 +270,16 @@ namespace BridaFen.PelvetroSDK2.API
         InvalidIPAddress = Invalid_Parameters,
         PriorityNotSupported = Invalid_Operation,
         LoadError = PlugInError,
-        NotReady = Connection_Unavialable
+        NotReady = Connection_Unavialable,
+        CouldNotConnect = SocketConnectFailed,
+        DeviceAlreadyConnectedException = Error_Device_Already_Connected,
+        EstablishDeviceNormalConnectionFailed = Connection_Unavialable,
+        InValidInputParameters = Invalid_Parameters,
+        ModuleNotReady = 14,
+        MultiOperatorLimitExceeded = MaxConnectionsReached,
+        NetworkUnavailable = DeviceNotReachable,
+        NotEnoughFreeMemory = 15,
+        UnknownError = PlugInError
     };
 
     /// <summary>
@@ -296,6 +305,18 @@ namespace BridaFen.PelvetroSDK2.API
         TCP = 256,
         SSLTCP = 512,
         HTTP = 1024,
-        HTTP_PULL = 2048
+        HTTP_PULL = 2048,
+        BackUp = 4096,
+        ConnectionLess,
+        HighestPriority = Control,
+        Live = Live_LookIn,
+        LiveLook_Priority = Live_LookIn,
+        LookIn = Live_LookIn,
+        NetworkClient = 65536,
+        NoHandShake = 131072,
+        Normal = 262144,
+        NormalPriority = Normal_Medium,
+        PlayBack = 524288,
+        Search = 1048576
     }   
 }

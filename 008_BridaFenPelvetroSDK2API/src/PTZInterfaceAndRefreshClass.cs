@@ -5,6 +5,11 @@ namespace BridaFen.PelvetroSDK2.API
     using System;
     using System.Collections.Generic;
 
+    /// <summary>
+    /// How a PTZ command is given: by mouse or by keyboard.
+    /// </summary>
+    public enum CommandType { Mouse, KeyBoard }
+
     public enum LeftRightMode{Left,Right,
         // The names the plug-ins use, and the members they add.
         LEFT = Left}

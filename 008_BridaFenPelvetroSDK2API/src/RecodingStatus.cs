@@ -8,7 +8,8 @@ namespace BridaFen.PelvetroSDK2.API
         RecordingStarted, RecordingStopped, RecordingError, Recorded60D, Recorded,
         // The names the plug-ins use, and the members they add.
         STARTED = RecordingStarted,
-        COMPLETED = RecordingStopped
+        COMPLETED = RecordingStopped,
+        RECORDING_ALERT = RecordingError
     }
 
     public interface IRecordStatus

@@ -30,7 +30,12 @@ namespace BridaFen.PelvetroSDK2.API
         Events=1, Alarms=2, Motion=4, Text=8,
         // The names the plug-ins use, and the members they add.
         Alarm = Alarms,
-        Event = Events
+        Event = Events,
+        AlarmSearch = Alarms,
+        EventSearch = Events,
+        MotionSearch = Motion,
+        TextSearch = Text,
+        VideoLossSearch = 16
     }
 
     public enum MediaType

@@ -11,7 +11,9 @@ namespace BridaFen.PelvetroSDK2.API
         ON=0, OFF,
         // The names the plug-ins use, and the members they add.
         Activated = ON,
-        Deactivated = OFF }
+        Deactivated = OFF,
+        Start = ON,
+        Stop = OFF }
 
         [Flags]
         public enum AsyncVideoEventType
@@ -79,6 +81,9 @@ namespace BridaFen.PelvetroSDK2.API
         VIDEOLOSS = VideoLoss,
         ALARMS = Alarm,
         MOTION = Motion,
-        FULL = VideoLoss | Alarm | Record | Motion
+        FULL = VideoLoss | Alarm | Record | Motion,
+        ALARM = Alarm,
+        SEEKED = 16,
+        SystemAlarm = 32
     }
 }

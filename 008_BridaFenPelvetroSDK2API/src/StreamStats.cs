@@ -30,7 +30,9 @@ namespace BridaFen.PelvetroSDK2.API
         ConnectionFailed,
         ConnectionSuccess,
         Error,
-        FileError
+        FileError,
+        CUID,
+        OPENED = StreamOpenSuccess
     }
 
     public interface IVideoStreamStatus

@@ -14,7 +14,10 @@ namespace BridaFen.PelvetroSDK2.API
         // The names the plug-ins use, and the members they add.
         Analog = 3,
         Pal,
-        H264_2
+        H264_2,
+        DVD = 6,
+        JPEG,
+        WV1
     }
 
      /// <summary>
@@ -24,7 +27,12 @@ namespace BridaFen.PelvetroSDK2.API
     {
         MPEG_STREAM, WAVELET_IMAGES_RDB, WAVELET_IMAGES_60D, WAVELET_CLIPS_60D, JPEG2000_IMAGES_20D, JPEG2000_CLIPS_20D,
         // The names the plug-ins use, and the members they add.
-        FILE
+        FILE,
+        VIDEO_AVI,
+        VIDEO_AVI_TIMERANGE,
+        VIDEO_DVR,
+        VIDEO_WAVELET,
+        VIDEO_WAVELET_TIMERANGE
     }
 
      /// <summary>
@@ -40,7 +48,8 @@ namespace BridaFen.PelvetroSDK2.API
     /// </summary>
     public enum ImageColorType
     {
-        Color = 0, BlackWhite
+        Color = 0, BlackWhite,
+        GrayScale = BlackWhite
     }
 
     /// <summary>

@@ -12,13 +12,11 @@ using BridaFen.PelvetroSDK2.GenericConfigParser;
 using BridaFen.PelvetroSDK2.WRDevSoft.Parameters;
 using System.Xml;
 using AxWRControlDev;
-using WRDevSoft;
 using BridaFen.PelvetroSDK2.WRDevSoft.FilterCriteria;
 using System.Reflection;
 using BridaFen.PelvetroSDK2.Utilities.Exceptions.PelvetroSuiteExceptions;
 using BridaFen.PelvetroSDK2.Utilities.Exceptions;
 using BridaFen.PelvetroSDK2.Utilities.Logging;
-using BridaFen.PelvetroSDK2.WRDevSoft.Parameters.FromControl;
 using BridaFen.PelvetroSDK2.Utilities.Xml;
 
 
@@ -216,11 +214,15 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
             _FormThreadLive.TrySetApartmentState(ApartmentState.STA);
             _FormThreadLive.Name = "FormControlThreadLive";
             _FormThreadLive.Start();
+            // One form at a time: the font and graphics set-up is not safe to run on several
+            // threads at once.
+            SpinWait.SpinUntil(() => _wrDevLiveConnect != null, 10000);
 
             _FormThreadNormal.IsBackground = true;
             _FormThreadNormal.TrySetApartmentState(ApartmentState.STA);
             _FormThreadNormal.Name = "FormControlThreadNormal";
             _FormThreadNormal.Start();
+            SpinWait.SpinUntil(() => _wrDevNormalConnect != null, 10000);
 
             _FormThreadControl.IsBackground = true;
             _FormThreadControl.TrySetApartmentState(ApartmentState.STA);

@@ -13,7 +13,6 @@ using BridaFen.PelvetroSDK2.Utilities;
 
 namespace BridaFen.PelvetroSDK2.WRDevSoft
 {
-    delegate void ExecuteCommand();
      class DVMReEventHandler
 	{
 		#region private & public variables

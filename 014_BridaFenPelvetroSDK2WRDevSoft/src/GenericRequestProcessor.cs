@@ -6,7 +6,6 @@ using BridaFen.PelvetroSDK2.WRDevSoft.Messages;
 using BridaFen.PelvetroSDK2.WRDevSoft.Parameters;
 using BridaFen.PelvetroSDK2.WRDevSoft.MessageQueueWrapper.Implementation;
 using BridaFen.PelvetroSDK2.WRDevSoft.Helpers;
-using BridaFen.PelvetroSDK2.WRDevSoft.ServiceDataModel;
 using BridaFen.PelvetroSDK2.API;
 
 namespace BridaFen.PelvetroSDK2.WRDevSoft

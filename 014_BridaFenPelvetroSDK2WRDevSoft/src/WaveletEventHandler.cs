@@ -3,7 +3,6 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
     using System;
     using System.Windows.Forms;
     using System.Resources;
-    using BridaFen.PelvetroSDK2.WRUtility;
     using BridaFen.PelvetroSDK2.API;
 
     #region Wavelet Event Handler

@@ -8,6 +8,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft.Helpers
     {
         DeviceCommands,
         ActiveRequest,
+        INPUT_REQUEST = DeviceCommands,
     }
 
     /// <summary>

@@ -134,6 +134,12 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft.Messages
         /// <summary>
         /// Same as the four-argument constructor with InternalRequest left false.
         /// </summary>
+        internal MessageRequest(RequestCommandType requestType, CommandTypes requestCategory)
+        {
+            this.RequestCommandType = requestType;
+            this.CommandType = requestCategory;
+        }
+
         internal MessageRequest(RequestCommandType requestType, CommandTypes requestCategory, object requestToken)
         {
             this.RequestCommandType = requestType;

@@ -6,7 +6,7 @@ using BridaFen.PelvetroSDK2.WRDevSoft.FilterCriteria;
 using BridaFen.PelvetroSDK2.WRDevSoft.Helpers;
 using BridaFen.PelvetroSDK2.WRDevSoft.Messages;
 using BridaFen.PelvetroSDK2.WRDevSoft.Parameters;
-using MessageType = BridaFen.PelvetroSDK2.WRDevSoft.Helpers.MessageType;
+using MessageType = BridaFen.PelvetroSDK2.WRDevSoft.MessageType;
 
 namespace BridaFen.PelvetroSDK2.WRDevSoft.MessageQueueWrapper.Implementation
 {
@@ -156,11 +156,11 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft.MessageQueueWrapper.Implementation
                     // SUB.
                     if (value == VideoModeType.MAIN)
                     {
-                        WaveletInstance.VideoMode = BridaFen.PelvetroSDK2.WRDevSoft.VideoModeType.MAIN;
+                        WaveletInstance.VideoMode = (int)API.VideoMode.LiveMode;
                     }
                     else
                     {
-                        WaveletInstance.VideoMode = BridaFen.PelvetroSDK2.WRDevSoft.VideoModeType.SUB;
+                        WaveletInstance.VideoMode = (int)API.VideoMode.PlaybackMode;
                     }
                 }
             }

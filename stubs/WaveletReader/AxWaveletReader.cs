@@ -1,0 +1,595 @@
+// Stand-in for the WaveletReader ActiveX control and the recorder behind it, as the aximp-style
+// wrapper AxWRControlDev.AxWaveletReader that WRDevSoft (014) drives. Derived from Control: Mono's
+// AxHost cannot create a control window.
+using System;
+using System.Windows.Forms;
+
+namespace AxWRControlDev
+{
+    public class __WaveletReader_DNWaveletInfoexEvent
+    {
+        public Array waveletData;
+        public short cameraNumber;
+        public string cameraTitle;
+        public string aTMTextString;
+        public string timeStamp;
+        public short videoStandard;
+        public short flags;
+        public int blockNumber;
+        public short fieldNumber;
+        public Array audioValue;
+    }
+
+    public delegate void __WaveletReader_DNWaveletInfoexEventHandler(object sender, __WaveletReader_DNWaveletInfoexEvent e);
+
+    public class __WaveletReader_DNSearchEventEvent
+    {
+        public Array searchValue;
+        public short recordCount;
+        public bool hasError;
+        public string error;
+    }
+
+    public delegate void __WaveletReader_DNSearchEventEventHandler(object sender, __WaveletReader_DNSearchEventEvent e);
+
+    public class __WaveletReader_AudioRawDataEvent
+    {
+        public Array audioRawData;
+        public short cameraNumber;
+    }
+
+    public delegate void __WaveletReader_AudioRawDataEventHandler(object sender, __WaveletReader_AudioRawDataEvent e);
+
+    public class __WaveletReader_RecordsummaryEventEvent
+    {
+        public Array miniheaders;
+        public bool hasError;
+        public string error;
+    }
+
+    public delegate void __WaveletReader_RecordsummaryEventEventHandler(object sender, __WaveletReader_RecordsummaryEventEvent e);
+
+    public class __WaveletReader_VolumeInfoEventEvent
+    {
+        public Array volumeInfo;
+        public bool hasError;
+        public string error;
+    }
+
+    public delegate void __WaveletReader_VolumeInfoEventEventHandler(object sender, __WaveletReader_VolumeInfoEventEvent e);
+
+    public class __WaveletReader_ClipRecievedEvent
+    {
+        public int clipNumber;
+        public Array data;
+        public bool isCompleted;
+        public bool hasError;
+        public short errorCode;
+    }
+
+    public delegate void __WaveletReader_ClipRecievedEventHandler(object sender, __WaveletReader_ClipRecievedEvent e);
+
+    public class __WaveletReader_StopClipDownLoadEvent
+    {
+        public string message;
+        public short clipDownloadErrorCode;
+    }
+
+    public delegate void __WaveletReader_StopClipDownLoadEventHandler(object sender, __WaveletReader_StopClipDownLoadEvent e);
+
+    public class __WaveletReader_MenuBlockEvent
+    {
+        public object data;
+    }
+
+    public delegate void __WaveletReader_MenuBlockEventHandler(object sender, __WaveletReader_MenuBlockEvent e);
+
+    public class __WaveletReader_DNMenuBlockEvent
+    {
+        public Array data;
+    }
+
+    public delegate void __WaveletReader_DNMenuBlockEventHandler(object sender, __WaveletReader_DNMenuBlockEvent e);
+
+    public class __WaveletReader_GenericStringDataCommandEvent
+    {
+        public short command;
+        public string str;
+        public int val1;
+        public int val2;
+        public int val3;
+    }
+
+    public delegate void __WaveletReader_GenericStringDataCommandEventHandler(object sender, __WaveletReader_GenericStringDataCommandEvent e);
+
+    public class __WaveletReader_GenericStringCommandEvent
+    {
+        public short command;
+        public string str;
+    }
+
+    public delegate void __WaveletReader_GenericStringCommandEventHandler(object sender, __WaveletReader_GenericStringCommandEvent e);
+
+    public class __WaveletReader_GenericCommandEvent
+    {
+        public short command;
+    }
+
+    public delegate void __WaveletReader_GenericCommandEventHandler(object sender, __WaveletReader_GenericCommandEvent e);
+
+    public class __WaveletReader_New2MBBlockLoadedEvent
+    {
+        public int value;
+        public int min;
+        public int max;
+    }
+
+    public delegate void __WaveletReader_New2MBBlockLoadedEventHandler(object sender, __WaveletReader_New2MBBlockLoadedEvent e);
+
+    public class __WaveletReader_UserClickedControlEvent
+    {
+        public short button;
+        public short shift;
+        public float x;
+        public float y;
+    }
+
+    public delegate void __WaveletReader_UserClickedControlEventHandler(object sender, __WaveletReader_UserClickedControlEvent e);
+
+    public class __WaveletReader_DisplayMessageEvent
+    {
+        public string message;
+    }
+
+    public delegate void __WaveletReader_DisplayMessageEventHandler(object sender, __WaveletReader_DisplayMessageEvent e);
+
+    public class __WaveletReader_DisconnectedEvent
+    {
+        public short codeType;
+        public string unitIDAddress;
+    }
+
+    public delegate void __WaveletReader_DisconnectedEventHandler(object sender, __WaveletReader_DisconnectedEvent e);
+
+    public class __WaveletReader_DisplayLEDEvent
+    {
+        public bool sTATE;
+    }
+
+    public delegate void __WaveletReader_DisplayLEDEventHandler(object sender, __WaveletReader_DisplayLEDEvent e);
+
+    public class __WaveletReader_ChangedSizeEvent
+    {
+    }
+
+    public delegate void __WaveletReader_ChangedSizeEventHandler(object sender, __WaveletReader_ChangedSizeEvent e);
+
+    public class __WaveletReader_ClickEvent
+    {
+    }
+
+    public delegate void __WaveletReader_ClickEventHandler(object sender, __WaveletReader_ClickEvent e);
+
+    public class __WaveletReader_DblClickEvent
+    {
+    }
+
+    public delegate void __WaveletReader_DblClickEventHandler(object sender, __WaveletReader_DblClickEvent e);
+
+    public class __WaveletReader_KeyDownEvent
+    {
+        public short keyCode;
+        public short shift;
+    }
+
+    public delegate void __WaveletReader_KeyDownEventHandler(object sender, __WaveletReader_KeyDownEvent e);
+
+    public class __WaveletReader_KeyPressEvent
+    {
+        public short keyAscii;
+    }
+
+    public delegate void __WaveletReader_KeyPressEventHandler(object sender, __WaveletReader_KeyPressEvent e);
+
+    public class __WaveletReader_KeyUpEvent
+    {
+        public short keyCode;
+        public short shift;
+    }
+
+    public delegate void __WaveletReader_KeyUpEventHandler(object sender, __WaveletReader_KeyUpEvent e);
+
+    public class __WaveletReader_MouseDownEvent
+    {
+        public short button;
+        public short shift;
+        public float x;
+        public float y;
+    }
+
+    public delegate void __WaveletReader_MouseDownEventHandler(object sender, __WaveletReader_MouseDownEvent e);
+
+    public class __WaveletReader_MouseMoveEvent
+    {
+        public short button;
+        public short shift;
+        public float x;
+        public float y;
+    }
+
+    public delegate void __WaveletReader_MouseMoveEventHandler(object sender, __WaveletReader_MouseMoveEvent e);
+
+    public class __WaveletReader_MouseUpEvent
+    {
+        public short button;
+        public short shift;
+        public float x;
+        public float y;
+    }
+
+    public delegate void __WaveletReader_MouseUpEventHandler(object sender, __WaveletReader_MouseUpEvent e);
+
+    public class __WaveletReader_UpLoadDataBlkEvent
+    {
+        public short cmdtype;
+        public Array blkData;
+    }
+
+    public delegate void __WaveletReader_UpLoadDataBlkEventHandler(object sender, __WaveletReader_UpLoadDataBlkEvent e);
+
+    public class __WaveletReader_WaveletInfoEvent
+    {
+        public object waveletData;
+        public short cameraNumber;
+        public string cameraTitle;
+        public string aTMTextString;
+        public string timeStamp;
+        public short videoStandard;
+        public short flags;
+        public int blockNumber;
+        public short fieldNumber;
+    }
+
+    public delegate void __WaveletReader_WaveletInfoEventHandler(object sender, __WaveletReader_WaveletInfoEvent e);
+
+    public class __WaveletReader_DNWaveletInfoEvent
+    {
+        public Array waveletData;
+        public short cameraNumber;
+        public string cameraTitle;
+        public string aTMTextString;
+        public string timeStamp;
+        public short videoStandard;
+        public short flags;
+        public int blockNumber;
+        public short fieldNumber;
+    }
+
+    public delegate void __WaveletReader_DNWaveletInfoEventHandler(object sender, __WaveletReader_DNWaveletInfoEvent e);
+
+    public class __WaveletReader_MVDateEvent
+    {
+        public string strdate;
+    }
+
+    public delegate void __WaveletReader_MVDateEventHandler(object sender, __WaveletReader_MVDateEvent e);
+
+    public class __WaveletReader_RecordingStoppedEvent
+    {
+        public int numberOfRecordedImages;
+    }
+
+    public delegate void __WaveletReader_RecordingStoppedEventHandler(object sender, __WaveletReader_RecordingStoppedEvent e);
+
+    public class __WaveletReader_Recorded60DBlockEvent
+    {
+        public int blockCount;
+        public int total;
+        public short beginHours;
+        public short beginMinutes;
+        public short beginSeconds;
+        public short beginDay;
+        public short beginMonth;
+        public short beginYear;
+        public short endHours;
+        public short endMinutes;
+        public short endSeconds;
+        public short endDay;
+        public short endMonth;
+        public short endYear;
+    }
+
+    public delegate void __WaveletReader_Recorded60DBlockEventHandler(object sender, __WaveletReader_Recorded60DBlockEvent e);
+
+    public class __WaveletReader_RecordingStopped60DEvent
+    {
+        public int numberOfRecordedBlocks;
+    }
+
+    public delegate void __WaveletReader_RecordingStopped60DEventHandler(object sender, __WaveletReader_RecordingStopped60DEvent e);
+
+    public class __WaveletReader_RecordingErrorEvent
+    {
+        public short number;
+        public string message;
+    }
+
+    public delegate void __WaveletReader_RecordingErrorEventHandler(object sender, __WaveletReader_RecordingErrorEvent e);
+
+    public class __WaveletReader_StatusInfoEvent
+    {
+        public string statusstr;
+        public object rawData;
+    }
+
+    public delegate void __WaveletReader_StatusInfoEventHandler(object sender, __WaveletReader_StatusInfoEvent e);
+
+    public class __WaveletReader_DNStatusInfoEvent
+    {
+        public string statusstr;
+        public Array rawData;
+    }
+
+    public delegate void __WaveletReader_DNStatusInfoEventHandler(object sender, __WaveletReader_DNStatusInfoEvent e);
+
+    public class __WaveletReader_GenericErrorEvent
+    {
+        public int code;
+        public int data;
+        public string message;
+    }
+
+    public delegate void __WaveletReader_GenericErrorEventHandler(object sender, __WaveletReader_GenericErrorEvent e);
+
+    public class __WaveletReader_DiskDiagnosticsInfoEvent
+    {
+        public string diagnostics;
+        public Array rawData;
+    }
+
+    public delegate void __WaveletReader_DiskDiagnosticsInfoEventHandler(object sender, __WaveletReader_DiskDiagnosticsInfoEvent e);
+
+    public class AxWaveletReader : Control, System.ComponentModel.ISupportInitialize
+    {
+        public event __WaveletReader_DNWaveletInfoexEventHandler DNWaveletInfoex;
+        public event __WaveletReader_DNSearchEventEventHandler DNSearchEvent;
+        public event __WaveletReader_AudioRawDataEventHandler AudioRawData;
+        public event __WaveletReader_RecordsummaryEventEventHandler RecordsummaryEvent;
+        public event __WaveletReader_VolumeInfoEventEventHandler VolumeInfoEvent;
+        public event __WaveletReader_ClipRecievedEventHandler ClipRecieved;
+        public event __WaveletReader_StopClipDownLoadEventHandler StopClipDownLoadEvent;
+        public event __WaveletReader_MenuBlockEventHandler MenuBlock;
+        public event __WaveletReader_DNMenuBlockEventHandler DNMenuBlock;
+        public event __WaveletReader_GenericStringDataCommandEventHandler GenericStringDataCommand;
+        public event __WaveletReader_GenericStringCommandEventHandler GenericStringCommand;
+        public event __WaveletReader_GenericCommandEventHandler GenericCommand;
+        public event __WaveletReader_New2MBBlockLoadedEventHandler New2MBBlockLoaded;
+        public event __WaveletReader_UserClickedControlEventHandler UserClickedControl;
+        public event __WaveletReader_DisplayMessageEventHandler DisplayMessage;
+        public event __WaveletReader_DisconnectedEventHandler Disconnected;
+        public event __WaveletReader_DisplayLEDEventHandler DisplayLED;
+        public event __WaveletReader_ChangedSizeEventHandler ChangedSize;
+        public event __WaveletReader_ClickEventHandler Click;
+        public event __WaveletReader_DblClickEventHandler DblClick;
+        public event __WaveletReader_KeyDownEventHandler KeyDown;
+        public event __WaveletReader_KeyPressEventHandler KeyPress;
+        public event __WaveletReader_KeyUpEventHandler KeyUp;
+        public event __WaveletReader_MouseDownEventHandler MouseDown;
+        public event __WaveletReader_MouseMoveEventHandler MouseMove;
+        public event __WaveletReader_MouseUpEventHandler MouseUp;
+        public event __WaveletReader_UpLoadDataBlkEventHandler UpLoadDataBlk;
+        public event __WaveletReader_WaveletInfoEventHandler WaveletInfo;
+        public event __WaveletReader_DNWaveletInfoEventHandler DNWaveletInfo;
+        public event __WaveletReader_MVDateEventHandler MVDate;
+        public event __WaveletReader_RecordingStoppedEventHandler RecordingStopped;
+        public event __WaveletReader_Recorded60DBlockEventHandler Recorded60DBlock;
+        public event __WaveletReader_RecordingStopped60DEventHandler RecordingStopped60D;
+        public event __WaveletReader_RecordingErrorEventHandler RecordingError;
+        public event __WaveletReader_StatusInfoEventHandler StatusInfo;
+        public event __WaveletReader_DNStatusInfoEventHandler DNStatusInfo;
+        public event __WaveletReader_GenericErrorEventHandler GenericError;
+        public event __WaveletReader_DiskDiagnosticsInfoEventHandler DiskDiagnosticsInfo;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        public AxHost.State OcxState { get; set; }
+        public bool WaveletInfoEnable { get; set; }
+        public bool UseForSDK2 { get; set; }
+        public int PlayBackSpeed { get; set; }
+        public bool WaveletDisplayEnable { get; set; }
+        public short Search_Using_Time_And_Date_Range { get; set; }
+        public string Search_Text { get; set; }
+        public short Search_Results_Are_Available { get; set; }
+        public int Search_Camera_Mask_32 { get; set; }
+        public int Search_Camera_Mask_16 { get; set; }
+        public int Noofchannels { get; set; }
+        public short DeviceType { get { return WaveletRecorder.DeviceType; } }
+        public short PlayCamera { get; set; }
+        public short Full_Screen_Mode { get; set; }
+        public short Close_Record_File()
+        {
+            return 0;
+        }
+        public short Close_Record_File_60D_Custom()
+        {
+            return 0;
+        }
+        public short Connect_Generic(ref string ip, ref int port, ref short conType)
+        {
+            return WaveletRecorder.Connect(this, ip);
+        }
+
+        internal void RaiseGenericCommand(short command)
+        {
+            if (GenericCommand != null)
+            {
+                GenericCommand(this, new __WaveletReader_GenericCommandEvent { command = command });
+            }
+        }
+        public void Set_Menu_Block(ref object data)
+        {
+        }
+
+        public void StopClipDownLoad()
+        {
+        }
+
+        public void Disconnect()
+        {
+            WaveletRecorder.Disconnect(this);
+        }
+        public void DownloadClip(int blockNumber)
+        {
+        }
+        public void EnableAudio(ref bool enableAudio)
+        {
+        }
+        public void Enter_Live_Look_In_Mode()
+        {
+        }
+        public void Enter_Playback_Mode()
+        {
+        }
+        public void Fast_Forward()
+        {
+        }
+        public void Field_Advance()
+        {
+        }
+        public void Field_Reverse()
+        {
+        }
+        public void Find_Wavelet_At_TimeStamp(ref int cameramask, ref int triggerEvent, ref short hour, ref short minute, ref short second, ref short day, ref short month, ref short year)
+        {
+        }
+        public void GO_TO_TIME_DATE(ref short newHours, ref short newMinutes, ref short newSeconds, ref short newDay, ref short newMonth, ref short newYear)
+        {
+        }
+        public int GetChannelCount()
+        {
+            return WaveletRecorder.Channels;
+        }
+        public void Get_Menu_Block(ref short BlockNum)
+        {
+        }
+        public void Get_Status_Info()
+        {
+            if (DNStatusInfo != null && WaveletRecorder.IsConnected(this) && !WaveletRecorder.Mute)
+            {
+                DNStatusInfo(this, new __WaveletReader_DNStatusInfoEvent { statusstr = "", rawData = WaveletRecorder.Status() });
+            }
+        }
+        public short Open_Record_File(ref string filePath, ref bool overwriteIfExists)
+        {
+            return 0;
+        }
+        public short Open_Record_File_60D(ref string strFileName, ref bool newFile)
+        {
+            return 0;
+        }
+        public short Open_Record_File_60D_Custom(ref string filePath, ref bool overwriteIfExists)
+        {
+            return 0;
+        }
+        public void Pause()
+        {
+        }
+        public void Play()
+        {
+        }
+        public void Request_Record_Summary(int volumeNumber)
+        {
+        }
+        public void Request_Volume_Info()
+        {
+        }
+        public void Reverse_Play()
+        {
+        }
+        public void Rewind()
+        {
+        }
+        public void SET_IMAGE_QUALITY(ref int newQuality, ref int newColor)
+        {
+        }
+        public void SaveClipsToFile(ref Array clipIndexes, string filePath, bool overwrite, bool excludeAudio, bool isEvent)
+        {
+        }
+        public void Search_Begin_Time(ref short searchBeginHours, ref short searchBeginMinutes, ref short searchBeginSeconds, ref short searchBeginDay, ref short searchBeginMonth, ref short searchBeginYear)
+        {
+        }
+        public void Search_End_Time(ref short searchEndHours, ref short searchEndMinutes, ref short searchEndSeconds, ref short searchEndDay, ref short searchEndMonth, ref short searchEndYear)
+        {
+        }
+        public void Search_For_More_Results()
+        {
+        }
+        public string Search_Get_Result(ref short resultNumber)
+        {
+            return default(string);
+        }
+        public void Send_Key_Code(ref short keyValue)
+        {
+        }
+        public void Send_PTZ_Command(ref short motor, ref short command, ref short _speed)
+        {
+        }
+        public void SetSliderSpeedValue(ref int position)
+        {
+        }
+        public void SetVideoStandard(ref short VideoStandard)
+        {
+        }
+        public void Set_Access_Level(ref int level)
+        {
+        }
+        public void Set_Custom_Camera_Mask(ref bool enableMask, ref int cameraMaskNumber16, ref int cameraMaskNumber32)
+        {
+        }
+        public void Set_Password(ref string password)
+        {
+        }
+        public void Set_Play_Position(ref int position)
+        {
+        }
+        public void Start_Alarm_Search()
+        {
+        }
+        public void Start_Event_Search()
+        {
+        }
+        public void Start_Motion_Search(ref string query)
+        {
+        }
+        public short Start_Recording(ref int numSec)
+        {
+            return 0;
+        }
+        public short Start_Recording_60D(ref int numSec, ref bool timeRange)
+        {
+            return 0;
+        }
+        public short Start_Recording_60D_Custom(ref int numSec)
+        {
+            return 0;
+        }
+        public void Start_Text_Search()
+        {
+        }
+        public void Stop_Play()
+        {
+        }
+        public void Stop_Recording_60D_And_Close_File()
+        {
+        }
+        public void UseWithDotNet(ref short useState)
+        {
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using AxWRControlDev;
+using BridaFen.PelvetroSDK2.API;
+using BridaFen.PelvetroSDK2.WRDevSoft;
+using Xunit;
+
+namespace BridaFen.PelvetroSDK2.Tests
+{
+    /// <summary>
+    /// The WRDevSoft plug-in (014) through DeviceConnection, with the WaveletReader control stand-in.
+    /// </summary>
+    public class WRDevSoftTests : IDisposable
+    {
+        private readonly DeviceConnection _connection = new DeviceConnection();
+        private readonly Events _heard = new Events();
+
+        public WRDevSoftTests()
+        {
+            WaveletRecorder.ConnectStatus = 0;
+            WaveletRecorder.Mute = false;
+            WaveletRecorder.DeviceType = 112;
+            WaveletRecorder.Model = "PelvetroRe16";
+            WaveletRecorder.Channels = 16;
+            WaveletRecorder.AlarmMap = 0;
+            _connection.ConnectStatus += r => _heard.Add("ConnectStatus " + r.ConnectStatus);
+            _connection.DisConnected += r => _heard.Add("DisConnected");
+            _connection.GenericACKEventHandler += (s, a) => _heard.Add("GenericACK " + a.Message);
+            _connection.StatusReceived += r => _heard.Add("StatusReceived " + (r.HasError ? "error " + r.ErrorCode :
+                r.ResponseData.ModelName + " " + r.ResponseData.SWVersion + " alarms " + r.ResponseData.CurrentAlarmMap));
+        }
+
+        public void Dispose()
+        {
+            _connection.Disconnect(null);
+        }
+
+        private void Connect(ConnectionType priority = ConnectionType.Normal)
+        {
+            Assert.Equal(0, _connection.Connect("127.0.0.1", 5100, priority, "connect"));
+            Assert.Equal("ConnectStatus " + ConnectResponseType.Connected, _heard.WaitFor("ConnectStatus", 20000));
+        }
+
+        [Fact]
+        public void ConnectSucceedsAfterTheStatusAndReportsRefusalsAndBadAddresses()
+        {
+            Connect(ConnectionType.Search);
+            Assert.True(_connection.IsDeviceConnected);
+            Assert.Equal("PelvetroRe16", _connection.ModelName);
+            _connection.Disconnect(null);
+
+            WaveletRecorder.ConnectStatus = 5;
+            _connection.Connect("127.0.0.1", 5100, ConnectionType.Normal, "refused");
+            Assert.Equal("ConnectStatus " + ConnectResponseType.MultiOperatorLimitExceeded, _heard.WaitFor("ConnectStatus", 20000));
+            Assert.False(_connection.IsDeviceConnected);
+
+            Assert.Equal(3, _connection.Connect("10.0.0.300", 5100, ConnectionType.Normal, "bad"));
+            Assert.Equal("ConnectStatus " + ConnectResponseType.InValidInputParameters, _heard.WaitFor("ConnectStatus"));
+        }
+
+        [Fact]
+        public void CapabilitiesFollowTheDeviceTypeTheControlReports()
+        {
+            Connect();
+            Assert.True(_connection.GetCapabilities().SearchMotion);
+            _connection.Disconnect(null);
+
+            WaveletRecorder.DeviceType = 100;
+            Connect();
+            Assert.False(_connection.GetCapabilities().SearchMotion);
+        }
+
+        [Fact]
+        public void DiagnosticsCarryTheRecorderStatus()
+        {
+            Connect();
+            WaveletRecorder.AlarmMap = 5;
+            Assert.Equal(0, _connection.GetDiagnostics("status"));
+            Assert.Equal("StatusReceived PelvetroRe16 2.4 alarms 0,2", _heard.WaitFor("StatusReceived"));
+        }
+
+        [Fact]
+        public void VideoInputsFollowTheModelOrTheControlsChannelCount()
+        {
+            Connect();
+            Assert.Equal(16, _connection.GetVideoInputEnum().Count);
+            _connection.Disconnect(null);
+
+            WaveletRecorder.Model = "PelvetroRe";
+            WaveletRecorder.Channels = 8;
+            Connect();
+            Assert.Equal(8, _connection.GetVideoInputEnum().Count);
+        }
+
+        [Fact]
+        public void DisconnectAndADisconnectByTheDeviceAreReportedAlike()
+        {
+            Connect();
+            Assert.Equal(0, _connection.Disconnect("bye"));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.Disconnect);
+            _heard.WaitFor("DisConnected");
+
+            Connect();
+            WaveletRecorder.DropSessions();
+            _heard.WaitFor("GenericACK " + DeviceCommandType.Disconnect);
+            _heard.WaitFor("DisConnected");
+            Assert.False(_connection.IsDeviceConnected);
+        }
+
+        [Fact]
+        public void AnUnansweredStatusEndsInATimeOut()
+        {
+            Connect();
+            WaveletRecorder.Mute = true;
+            _connection.GetDiagnostics("status");
+            Assert.Equal("StatusReceived error 1001", _heard.WaitFor("StatusReceived", 25000));
+        }
+    }
+}
