@@ -214,20 +214,21 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
             _FormThreadLive.TrySetApartmentState(ApartmentState.STA);
             _FormThreadLive.Name = "FormControlThreadLive";
             _FormThreadLive.Start();
-            // One form at a time: the font and graphics set-up is not safe to run on several
-            // threads at once.
-            SpinWait.SpinUntil(() => _wrDevLiveConnect != null, 10000);
+            // One form at a time, each until its control has a window to Invoke on: the font and
+            // graphics set-up is not safe to run on several threads at once.
+            SpinWait.SpinUntil(() => _wrDevLiveConnect != null && _wrDevLiveConnect.IsHandleCreated, 10000);
 
             _FormThreadNormal.IsBackground = true;
             _FormThreadNormal.TrySetApartmentState(ApartmentState.STA);
             _FormThreadNormal.Name = "FormControlThreadNormal";
             _FormThreadNormal.Start();
-            SpinWait.SpinUntil(() => _wrDevNormalConnect != null, 10000);
+            SpinWait.SpinUntil(() => _wrDevNormalConnect != null && _wrDevNormalConnect.IsHandleCreated, 10000);
 
             _FormThreadControl.IsBackground = true;
             _FormThreadControl.TrySetApartmentState(ApartmentState.STA);
             _FormThreadControl.Name = "FormControlThreadControl";
             _FormThreadControl.Start();
+            SpinWait.SpinUntil(() => _wrDevControlConnect != null && _wrDevControlConnect.IsHandleCreated, 10000);
             #endregion
             #region Delegates
             _StartSearchDel = new ExecuteCommand(StartSearchImpl);
