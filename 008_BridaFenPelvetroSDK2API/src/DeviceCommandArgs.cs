@@ -90,12 +90,12 @@ namespace BridaFen.PelvetroSDK2.API
         DiskAnalysisDataACK,
         ImageQuality,
         OldFrontPanel,
+        UnSubscribeAlarms,
         STOP_DOWNLOAD = DISKANALYSIS_CLIP_DOWNLOAD_STOPPED,
-        SearchStop,
+        SearchStop = SEARCH_CANCELLED,
         SeekRequestResponse = CMD_SEEK_SENT,
         SendPTZCommand = SENT_PTZ_COMMAND,
-        SetConfigurationResponse = ACK_CONFIG_DATA_UPDATED,
-        UnSubscribeAlarms
+        SetConfigurationResponse = ACK_CONFIG_DATA_UPDATED
     }
 
     /// <summary>
