@@ -22,9 +22,11 @@ namespace BridaFen.PelvetroSDK2.Tests
             WaveletRecorder.Model = "PelvetroRe16";
             WaveletRecorder.Channels = 16;
             WaveletRecorder.AlarmMap = 0;
+            WaveletRecorder.VideoLossMap = 0;
             _connection.ConnectStatus += r => _heard.Add("ConnectStatus " + r.ConnectStatus);
             _connection.DisConnected += r => _heard.Add("DisConnected");
             _connection.GenericACKEventHandler += (s, a) => _heard.Add("GenericACK " + a.Message);
+            _connection.DeviceEvent += (type, m) => _heard.Add(type + " " + m.CameraIndex + " " + m.EventState);
             _connection.StatusReceived += r => _heard.Add("StatusReceived " + (r.HasError ? "error " + r.ErrorCode :
                 r.ResponseData.ModelName + " " + r.ResponseData.SWVersion + " alarms " + r.ResponseData.CurrentAlarmMap));
         }
@@ -104,6 +106,29 @@ namespace BridaFen.PelvetroSDK2.Tests
             _heard.WaitFor("GenericACK " + DeviceCommandType.Disconnect);
             _heard.WaitFor("DisConnected");
             Assert.False(_connection.IsDeviceConnected);
+        }
+
+        [Fact]
+        public void SubscribedAlarmAndVideoLossChangesArriveUntilUnsubscribed()
+        {
+            Connect();
+            IVideoInput input = _connection.GetVideoInputEnum().Get(0);
+            input.VideoInputEvent += (type, m) => _heard.Add("input " + type + " " + m.EventState);
+            Assert.Equal(0, _connection.SubscribeToDeviceEvents(DeviceEventType.Alarm | DeviceEventType.VideoLoss, "events"));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.AddALLNotification);
+            System.Threading.Thread.Sleep(1500);
+
+            WaveletRecorder.VideoLossMap = 1;
+            WaveletRecorder.AlarmMap = 2;
+            _heard.WaitFor(DeviceEventType.VideoLoss + " 1 " + EventStateType.Start);
+            _heard.WaitFor(DeviceEventType.SystemAlarm + " 2 " + EventStateType.Start);
+            _heard.WaitFor("input " + AsyncVideoEventType.VideoLoss + " " + EventStateType.Start);
+
+            _connection.UnSubscribeToDeviceEvents();
+            _heard.WaitFor("GenericACK " + DeviceCommandType.UnSubscribeAlarms);
+            WaveletRecorder.VideoLossMap = 0;
+            System.Threading.Thread.Sleep(2500);
+            Assert.False(_heard.Heard(DeviceEventType.VideoLoss + " 1 " + EventStateType.Stop));
         }
 
         [Fact]
