@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using AxWRControlDev;
 using BridaFen.PelvetroSDK2.API;
 using BridaFen.PelvetroSDK2.WRDevSoft;
@@ -27,6 +28,8 @@ namespace BridaFen.PelvetroSDK2.Tests
             _connection.DisConnected += r => _heard.Add("DisConnected");
             _connection.GenericACKEventHandler += (s, a) => _heard.Add("GenericACK " + a.Message);
             _connection.DeviceEvent += (type, m) => _heard.Add(type + " " + m.CameraIndex + " " + m.EventState);
+            _connection.SearchResultsReceived += r => _heard.Add("Search " + r.Completed + " " +
+                string.Join(",", r.ResponseData.Select(x => x.ClipIndex + ":" + x.CameraNumbers[0] + ":" + x.Flag)));
             _connection.StatusReceived += r => _heard.Add("StatusReceived " + (r.HasError ? "error " + r.ErrorCode :
                 r.ResponseData.ModelName + " " + r.ResponseData.SWVersion + " alarms " + r.ResponseData.CurrentAlarmMap));
         }
@@ -129,6 +132,23 @@ namespace BridaFen.PelvetroSDK2.Tests
             WaveletRecorder.VideoLossMap = 0;
             System.Threading.Thread.Sleep(2500);
             Assert.False(_heard.Heard(DeviceEventType.VideoLoss + " 1 " + EventStateType.Stop));
+        }
+
+        [Fact]
+        public void SearchesFilterByKindCameraAndTimeAndPageByTen()
+        {
+            Connect();
+            FilterParameter filter = new FilterParameter { Type = SearchType.Alarm, CameraNumbers = new[] { 2, 3 }, UseTimeRange = true,
+                DateTimeRange = new TimeRange(DateTime.Today.AddHours(DateTime.Now.Hour).AddHours(-10), DateTime.Now) };
+            Assert.Equal(0, _connection.StartVideoSearch(filter, "s"));
+            Assert.Equal("Search True 5:2:Alarm,9:2:Alarm,13:2:Alarm,17:2:Alarm,21:2:Alarm", _heard.WaitFor("Search"));
+
+            filter = new FilterParameter { Type = SearchType.Text, CameraNumbers = new[] { 1, 2, 3, 4 }, Parameters = "Till 1" };
+            Assert.Equal(0, _connection.StartVideoSearch(filter, "s"));
+            Assert.StartsWith("Search False 1:2:Alarm,10:3:Motion,", _heard.WaitFor("Search"));
+            Assert.Equal(0, _connection.GetNextSearchResults("n"));
+            Assert.Equal("Search True 19:4:Event", _heard.WaitFor("Search"));
+            Assert.Equal(0, _connection.StopVideoSearch("stop"));
         }
 
         [Fact]

@@ -406,8 +406,23 @@ namespace AxWRControlDev
         public short Search_Using_Time_And_Date_Range { get; set; }
         public string Search_Text { get; set; }
         public short Search_Results_Are_Available { get; set; }
-        public int Search_Camera_Mask_32 { get; set; }
-        public int Search_Camera_Mask_16 { get; set; }
+        public int Search_Camera_Mask_32 { get { return _cameras >> 8; } set { _cameras = value << 8; } }
+        public int Search_Camera_Mask_16 { get { return _cameras; } set { _cameras = value; } }
+
+        // The search under way: its kind (a SearchFlag), cameras (bit 0 camera 1; 0 or -1 all),
+        // time range and the index of the next record to report.
+        private int _searchFlag;
+        private int _cameras;
+        private DateTime _searchBegin;
+        private DateTime _searchEnd;
+        private int _next;
+
+        private void Search(int flag)
+        {
+            _searchFlag = flag;
+            _next = 0;
+            Search_For_More_Results();
+        }
         public int Noofchannels { get; set; }
         public short DeviceType { get { return WaveletRecorder.DeviceType; } }
         public short PlayCamera { get; set; }
@@ -523,12 +538,25 @@ namespace AxWRControlDev
         }
         public void Search_Begin_Time(ref short searchBeginHours, ref short searchBeginMinutes, ref short searchBeginSeconds, ref short searchBeginDay, ref short searchBeginMonth, ref short searchBeginYear)
         {
+            _searchBegin = new DateTime(searchBeginYear, searchBeginMonth, searchBeginDay, searchBeginHours, searchBeginMinutes, searchBeginSeconds);
         }
         public void Search_End_Time(ref short searchEndHours, ref short searchEndMinutes, ref short searchEndSeconds, ref short searchEndDay, ref short searchEndMonth, ref short searchEndYear)
         {
+            _searchEnd = new DateTime(searchEndYear, searchEndMonth, searchEndDay, searchEndHours, searchEndMinutes, searchEndSeconds);
         }
+
+        /// <summary>
+        /// Reports the next ten matching records through DNSearchEvent.
+        /// </summary>
         public void Search_For_More_Results()
         {
+            string[] found = WaveletRecorder.Search(_searchFlag, _cameras, Search_Using_Time_And_Date_Range != 0, _searchBegin,
+                _searchEnd, _searchFlag == 4 ? Search_Text : null, _next, 10);
+            _next += found.Length;
+            if (DNSearchEvent != null)
+            {
+                DNSearchEvent(this, new __WaveletReader_DNSearchEventEvent { searchValue = found, recordCount = (short)found.Length, error = "" });
+            }
         }
         public string Search_Get_Result(ref short resultNumber)
         {
@@ -560,12 +588,15 @@ namespace AxWRControlDev
         }
         public void Start_Alarm_Search()
         {
+            Search(1);
         }
         public void Start_Event_Search()
         {
+            Search(3);
         }
         public void Start_Motion_Search(ref string query)
         {
+            Search(2);
         }
         public short Start_Recording(ref int numSec)
         {
@@ -581,6 +612,7 @@ namespace AxWRControlDev
         }
         public void Start_Text_Search()
         {
+            Search(4);
         }
         public void Stop_Play()
         {
