@@ -152,6 +152,31 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void DiskAnalysisListsTheVolumeAndItsClipsAndDownloadsThemIntoTheFile()
+        {
+            Connect();
+            IDiskAnalysis disk = _connection.GetDiskAnalysisInterface();
+            disk.StorageSummaryReceived += r => _heard.Add("Summary " + r.ResponseData.TotalVolumes + " " + r.ResponseData.TotalVideoBlocks);
+            disk.DiskAnalysisDataReceived += r => _heard.Add("Clips " + r.ResponseData.Count + " alarms " + r.ResponseData.Count(c => c.VSRAlarm));
+            disk.ClipReceived += r => _heard.Add("Clip " + r.ResponseData.ClipIndex + " " + r.EventType);
+            _connection.GenericACKEventHandler += (sender, a) => _heard.Add("ACK " + a.Message);
+
+            Assert.Equal(0, disk.GetRecorderVolumeInformation("v"));
+            Assert.Equal("Summary 1 2400", _heard.WaitFor("Summary"));
+            Assert.Equal(0, disk.StartDiskAnalysis(1, "a"));
+            Assert.Equal("Clips 24 alarms 6", _heard.WaitFor("Clips"));
+
+            string file = System.IO.Path.GetTempFileName();
+            Assert.Equal(0, disk.StartClipDownload(new long[] { 3, 5 }, ClipDownloadType.SaveToFile, file, true, "d"));
+            Assert.Equal("Clip 5 " + DiskAnalysisEventType.AllClipsDownloaded, _heard.WaitFor("Clip 5 " + DiskAnalysisEventType.AllClipsDownloaded));
+            Assert.Equal("CLIP 3 CLIP 3 ", System.Text.Encoding.ASCII.GetString(System.IO.File.ReadAllBytes(file), 0, 14));
+            Assert.Equal(5000, new System.IO.FileInfo(file).Length);
+            System.IO.File.Delete(file);
+            Assert.Equal(0, disk.StopClipDownload("s"));
+            _heard.WaitFor("ACK " + DeviceCommandType.STOP_DOWNLOAD);
+        }
+
+        [Fact]
         public void AnUnansweredStatusEndsInATimeOut()
         {
             Connect();

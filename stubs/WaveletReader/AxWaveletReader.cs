@@ -453,6 +453,10 @@ namespace AxWRControlDev
 
         public void StopClipDownLoad()
         {
+            if (StopClipDownLoadEvent != null)
+            {
+                StopClipDownLoadEvent(this, new __WaveletReader_StopClipDownLoadEvent { message = "stopped", clipDownloadErrorCode = 1 });
+            }
         }
 
         public void Disconnect()
@@ -520,9 +524,17 @@ namespace AxWRControlDev
         }
         public void Request_Record_Summary(int volumeNumber)
         {
+            if (RecordsummaryEvent != null)
+            {
+                RecordsummaryEvent(this, new __WaveletReader_RecordsummaryEventEvent { miniheaders = WaveletRecorder.Miniheaders(volumeNumber), error = "" });
+            }
         }
         public void Request_Volume_Info()
         {
+            if (VolumeInfoEvent != null)
+            {
+                VolumeInfoEvent(this, new __WaveletReader_VolumeInfoEventEvent { volumeInfo = WaveletRecorder.Volumes(), error = "" });
+            }
         }
         public void Reverse_Play()
         {
@@ -533,8 +545,30 @@ namespace AxWRControlDev
         public void SET_IMAGE_QUALITY(ref int newQuality, ref int newColor)
         {
         }
+        /// <summary>
+        /// Writes the clips one after another into the file (none for an empty path) and reports
+        /// each in chunks of 1024 bytes through ClipRecieved; the last chunk of the last clip is
+        /// marked completed.
+        /// </summary>
         public void SaveClipsToFile(ref Array clipIndexes, string filePath, bool overwrite, bool excludeAudio, bool isEvent)
         {
+            using (System.IO.Stream file = filePath == "" ? System.IO.Stream.Null :
+                new System.IO.FileStream(filePath, overwrite ? System.IO.FileMode.Create : System.IO.FileMode.Append))
+            {
+                for (int i = 0; i < clipIndexes.Length; i++)
+                {
+                    int clip = Convert.ToInt32(clipIndexes.GetValue(i));
+                    byte[] data = WaveletRecorder.Clip(clip);
+                    file.Write(data, 0, data.Length);
+                    for (int offset = 0; offset < data.Length && ClipRecieved != null; offset += 1024)
+                    {
+                        byte[] chunk = new byte[Math.Min(1024, data.Length - offset)];
+                        Array.Copy(data, offset, chunk, 0, chunk.Length);
+                        ClipRecieved(this, new __WaveletReader_ClipRecievedEvent { clipNumber = clip, data = chunk,
+                            isCompleted = i == clipIndexes.Length - 1 && offset + 1024 >= data.Length });
+                    }
+                }
+            }
         }
         public void Search_Begin_Time(ref short searchBeginHours, ref short searchBeginMinutes, ref short searchBeginSeconds, ref short searchBeginDay, ref short searchBeginMonth, ref short searchBeginYear)
         {
