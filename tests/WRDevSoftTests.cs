@@ -177,6 +177,28 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void ConfigurationIsReadFromTheMenuBlocksAndAChangedGroupIsWrittenBack()
+        {
+            Connect();
+            string configuration = null;
+            _connection.ConfigurationDataReceived += r => { configuration = r.ResponseData; _heard.Add("Config"); };
+            Assert.Contains("\"Port\" value=\"\"", _connection.GetDataTemplate());
+            Assert.Equal(0, _connection.GetConfiguration(true, "get"));
+            _heard.WaitFor("Config", 20000);
+            Assert.Contains("\"UnitName\" value=\"Lobby\"", configuration);
+            Assert.Contains("\"Camera3\" value=\"1\"", configuration);
+
+            configuration = configuration.Replace("name=\"CameraEnable\"", "ismodified=\"Yes\" name=\"CameraEnable\"")
+                .Replace("\"Camera3\" value=\"1\"", "\"Camera3\" value=\"0\"");
+            Assert.Equal(0, _connection.SetConfiguration(configuration, "set"));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.SetConfigurationResponse, 10000);
+            Assert.Equal(0, _connection.GetConfiguration(true, "get"));
+            _heard.WaitFor("Config", 20000);
+            Assert.Contains("\"Camera3\" value=\"0\"", configuration);
+            Assert.Contains("\"Camera4\" value=\"1\"", configuration);
+        }
+
+        [Fact]
         public void AnUnansweredStatusEndsInATimeOut()
         {
             Connect();

@@ -449,6 +449,7 @@ namespace AxWRControlDev
         }
         public void Set_Menu_Block(ref object data)
         {
+            WaveletRecorder.SetMenuBlock((byte[])data);
         }
 
         public void StopClipDownLoad()
@@ -496,6 +497,10 @@ namespace AxWRControlDev
         }
         public void Get_Menu_Block(ref short BlockNum)
         {
+            if (DNMenuBlock != null && WaveletRecorder.IsConnected(this))
+            {
+                DNMenuBlock(this, new __WaveletReader_DNMenuBlockEvent { data = WaveletRecorder.MenuBlock(BlockNum) });
+            }
         }
         public void Get_Status_Info()
         {
