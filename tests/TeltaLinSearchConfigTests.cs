@@ -88,6 +88,8 @@ namespace BridaFen.PelvetroSDK2.Tests
         public void ConfigurationIsReadChangedAndReadBack()
         {
             Connect();
+            // The user count comes with a follow-up status the connect queues.
+            System.Threading.Thread.Sleep(500);
             Assert.Equal(0, Connection.GetConfiguration(true, "g"));
             Heard.WaitFor("Config");
             Assert.Equal("192.168.1.20", Value(_configuration, "Network", "IPAddress"));

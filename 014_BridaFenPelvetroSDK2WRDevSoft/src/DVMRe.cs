@@ -1257,7 +1257,9 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                     return false;
                 }
             }
-            catch (Exception ex)
+            // A failed connect's teardown aborts this thread after its status is queued; the abort
+            // must not overwrite that status.
+            catch (Exception ex) when (!(ex is ThreadAbortException))
             {
                 string message = Utility.ConstructLogMessage(ConnectionInstance.UnitIPAddress ,  "DVMRe -ConnectNormal", "Error on while trying to establish Normal connection");
                 Utility.Logging.Add(VerboseLevel.ERROR, ex, message);

@@ -1259,9 +1259,11 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                             {
                                 if (this.ConnectStatus != null)
                                 {
+                                    // Set up first, so GetVideoInputEnum works once the caller
+                                    // hears ConnectStatus.
+                                    DVMReInstance.InitializeEventHandlers();
                                     this.ConnectStatus(fireStatus);
                                     fireStatus = null;
-                                    DVMReInstance.InitializeEventHandlers();
                                 }
                             }
                         }
