@@ -24,12 +24,21 @@ namespace Example
                 case "wrdevsoft":
                     commands = new TeltaLinHost(new BridaFen.PelvetroSDK2.WRDevSoft.DeviceConnection()).Commands();
                     // The recorder stand-in behind the WaveletReader control: refuse CODE, mute on|off, drop,
-                    // alarmmap HEX and lossmap HEX (bit 0 is camera 1).
+                    // alarmmap HEX and lossmap HEX (bit 0 is camera 1); received lists the keys and PTZ commands it was sent.
                     commands["refuse"] = w => (AxWRControlDev.WaveletRecorder.ConnectStatus = short.Parse(w[1])).ToString();
                     commands["mute"] = w => (AxWRControlDev.WaveletRecorder.Mute = w[1] == "on").ToString();
                     commands["drop"] = w => { AxWRControlDev.WaveletRecorder.DropSessions(); return "dropped"; };
                     commands["alarmmap"] = w => (AxWRControlDev.WaveletRecorder.AlarmMap = Convert.ToInt32(w[1], 16)).ToString("X");
                     commands["lossmap"] = w => (AxWRControlDev.WaveletRecorder.VideoLossMap = Convert.ToInt32(w[1], 16)).ToString("X");
+                    commands["received"] = w =>
+                    {
+                        lock (AxWRControlDev.WaveletRecorder.Received)
+                        {
+                            string received = string.Join(" | ", AxWRControlDev.WaveletRecorder.Received);
+                            AxWRControlDev.WaveletRecorder.Received.Clear();
+                            return received;
+                        }
+                    };
                     break;
                 case "audio":
                     commands = new AudioHost().Commands();

@@ -102,6 +102,15 @@ namespace Example
                 { "playback", w => Playback(Input(w[1]).GetPlayBackInterface(), w) },
                 { "record", w => Input(w[1]).StartRecordingToFile(new RecordParams { PFilepath = w[2], POverwriteFileIfExists = true }).ToString() },
                 { "stoprecord", w => Input(w[1]).StopRecordingToFile().ToString() },
+                { "openfile", w => Input(w[1]).OpenFileToRecord(w.Length > 3 ? (VideoRecordType)Enum.Parse(typeof(VideoRecordType), w[3], true)
+                    : VideoRecordType.VIDEO_AVI, w[2], true).ToString() },
+                { "closefile", w => Input(w[1]).CloseFile().ToString() },
+                { "wavelets", w => (w[2] == "on" ? ((IWavelet)Input(w[1])).Subscribe(new WaveletHost(int.Parse(w[1])))
+                    : ((IWavelet)Input(w[1])).UnSubscribe()).ToString() },
+                { "seek", w => _recorder.Seek(int.Parse(w[1])).ToString() },
+                { "timerspeed", w => _recorder.AdjustPlaybackTimerSpeed(int.Parse(w[1])).ToString() },
+                { "quality", w => _recorder.SetImageQuality((ImageQualityType)Enum.Parse(typeof(ImageQualityType), w[1], true),
+                    (ImageColorType)Enum.Parse(typeof(ImageColorType), w[2], true)).ToString() },
                 { "throttle", w => { _renderers[int.Parse(w[1])].Throttle(w[2] == "on"); return "asked"; } },
                 { "ptz", w => Ptz(Input(w[1]).GetPTZInterface(), w) },
                 { "wait", w => { System.Threading.Thread.Sleep(int.Parse(w[1])); return "waited"; } },
@@ -109,16 +118,19 @@ namespace Example
         }
 
         /// <summary>
-        /// A video input of the connection, its events hooked and a renderer joined to it on
-        /// first use.
+        /// A video input of the connection, its events hooked and a renderer joined to a streaming
+        /// input on first use (a wavelet input hands its frames to a WaveletHost: wavelets I on).
         /// </summary>
         private IVideoInput Input(string index)
         {
             int i = int.Parse(index);
             IVideoInput input = _recorder.GetVideoInputEnum().Get(i);
-            if (!_renderers.ContainsKey(i) || _joined[i] != input)
+            if (!_joined.ContainsKey(i) || _joined[i] != input)
             {
-                _renderers[i] = new RendererStandIn.Renderer((IStreamComms)input, Program.Print);
+                if (input is IStreamComms)
+                {
+                    _renderers[i] = new RendererStandIn.Renderer((IStreamComms)input, Program.Print);
+                }
                 _joined[i] = input;
                 input.VideoStreamStatusEvent += r => Program.Print("event VideoStreamStatusEvent input=" + i + " " + r.ResponseData.EventType);
                 input.RecordEvent += r => Program.Print("event RecordEvent input=" + i + " " + r.ResponseData.StatusType);

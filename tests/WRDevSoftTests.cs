@@ -48,7 +48,10 @@ namespace BridaFen.PelvetroSDK2.Tests
         [Fact]
         public void ConnectSucceedsAfterTheStatusAndReportsRefusalsAndBadAddresses()
         {
+            // A host may take the inputs as soon as it hears the connect.
+            _connection.ConnectStatus += r => _heard.Add("inputs " + (_connection.IsDeviceConnected && _connection.GetVideoInputEnum().Get(0) != null));
             Connect(ConnectionType.Search);
+            _heard.WaitFor("inputs True");
             Assert.True(_connection.IsDeviceConnected);
             Assert.Equal("PelvetroRe16", _connection.ModelName);
             _connection.Disconnect(null);
@@ -196,6 +199,182 @@ namespace BridaFen.PelvetroSDK2.Tests
             _heard.WaitFor("Config", 20000);
             Assert.Contains("\"Camera3\" value=\"0\"", configuration);
             Assert.Contains("\"Camera4\" value=\"1\"", configuration);
+        }
+
+        /// <summary>
+        /// The host's part of a wavelet input: each call becomes an event line, a wavelet's led by its
+        /// time stamp.
+        /// </summary>
+        private class Host : IWaveletEvent
+        {
+            private readonly Events _heard;
+
+            public Host(Events heard)
+            {
+                _heard = heard;
+            }
+
+            public void OnNewWavelet(IWaveletEventArgs w)
+            {
+                _heard.Add("wavelet " + w.TimeStamp + " field " + w.FieldNumber + " camera " + w.CameraID + " " +
+                    System.Text.Encoding.ASCII.GetString(w.WaveletInfo));
+            }
+
+            public void OnAudioData(byte[] audioData)
+            {
+                _heard.Add("audio " + audioData.Length);
+            }
+
+            public void OnStreamClosed()
+            {
+            }
+
+            public void OnStartRecording(IRecordParams recordingCriteria)
+            {
+                _heard.Add("recording " + recordingCriteria.PFilepath);
+            }
+
+            public void OnStopRecording()
+            {
+                _heard.Add("recording stopped");
+            }
+        }
+
+        private IVideoInput Open(int index, VideoModeType mode)
+        {
+            IVideoInput input = _connection.GetVideoInputEnum().Get(index);
+            input.VideoStreamStatusEvent += r => _heard.Add("stream " + r.ResponseData.EventType);
+            Assert.Equal(0, input.OpenVideoSession(mode));
+            _heard.WaitFor("stream " + StreamEventTypes.OPENED);
+            Assert.True(((IWavelet)input).Subscribe(new Host(_heard)));
+            return input;
+        }
+
+        private static string Stamp(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd HH:mm:ss.fff");
+        }
+
+        [Fact]
+        public void LiveWaveletsAndAudioReachTheSubscriberUntilItUnsubscribes()
+        {
+            Connect();
+            IVideoInput input = Open(1, VideoModeType.Live);
+            Assert.Equal(0, input.Play());
+            Assert.Contains("camera 1 WAVELET camera 1 field", _heard.WaitFor("wavelet " + DateTime.Now.ToString("yyyy-MM-dd")));
+            _heard.WaitFor("audio 4000");
+
+            ((IWavelet)input).UnSubscribe();
+            System.Threading.Thread.Sleep(600);
+            while (_heard.Heard("wavelet"))
+            {
+                _heard.WaitFor("wavelet");
+            }
+            System.Threading.Thread.Sleep(1200);
+            Assert.False(_heard.Heard("wavelet"));
+            Assert.Equal(0, input.CloseVideoSession());
+            _heard.WaitFor("stream " + StreamEventTypes.CloseSucceeded);
+        }
+
+        [Fact]
+        public void PlaybackControlsMoveThePlayedPosition()
+        {
+            Connect();
+            IVideoInput input = Open(2, VideoModeType.Playback);
+            IPlayBack playback = input.GetPlayBackInterface();
+            DateTime time = DateTime.Today.AddHours(9.5);
+            Assert.Equal(0, playback.GoToTimeStamp(time));
+            _heard.WaitFor("wavelet " + Stamp(time));
+            _heard.WaitFor("stream " + StreamEventTypes.CUID);
+            Assert.Equal(0, playback.Forward(2));
+            _heard.WaitFor("wavelet " + Stamp(time.AddSeconds(4)));
+            Assert.Equal(0, playback.Pause());
+            playback.GoToTimeStamp(time);
+            Assert.Equal(0, playback.Rewind(1));
+            _heard.WaitFor("wavelet " + Stamp(time.AddSeconds(-1)));
+            playback.Pause();
+            playback.GoToTimeStamp(time);
+            Assert.Equal(0, playback.FieldAdvance());
+            _heard.WaitFor("wavelet " + Stamp(time.AddSeconds(0.5)));
+            Assert.Equal(0, playback.FieldReverse());
+            _heard.WaitFor("wavelet " + Stamp(time));
+            Assert.Equal(0, input.Play());
+            _heard.WaitFor("wavelet " + Stamp(time.AddSeconds(0.5)));
+            Assert.Equal(0, input.Stop());
+            playback.FieldAdvance();
+            _heard.WaitFor("wavelet " + Stamp(DateTime.Today.AddHours(DateTime.Now.Hour - 12).AddSeconds(0.5)));
+        }
+
+        [Fact]
+        public void SeekIsAcknowledgedAndTheTimerSpeedSetsTheFieldInterval()
+        {
+            Connect();
+            IVideoInput input = Open(0, VideoModeType.Playback);
+            DateTime position = DateTime.Today.AddHours(DateTime.Now.Hour - 12).AddSeconds(600);
+            Assert.Equal(0, _connection.Seek(600));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.SeekRequestResponse);
+            _heard.WaitFor("wavelet " + Stamp(position));
+            Assert.Equal(0, _connection.AdjustPlaybackTimerSpeed(200));
+            input.Play();
+            _heard.WaitFor("wavelet " + Stamp(position.AddSeconds(0.4)));
+        }
+
+        [Fact]
+        public void RecordingToFileTellsTheHostAndKeepsAnExistingFileUnlessOverwritten()
+        {
+            Connect();
+            IVideoInput input = Open(1, VideoModeType.Live);
+            string file = System.IO.Path.GetTempFileName();
+            System.IO.File.Delete(file);
+            Assert.Equal(0, input.OpenFileToRecord(VideoRecordType.VIDEO_AVI, file, false));
+            Assert.True(System.IO.File.Exists(file));
+            Assert.Equal(BridaFen.PelvetroSDK2.WRDevSoft.Helpers.ErrorCodes.INVALID_FILE_PATH, input.StartRecordingToFile(new RecordParams { PFilepath = file }));
+            Assert.Equal(0, input.StartRecordingToFile(new RecordParams { PFilepath = file, POverwriteFileIfExists = true }));
+            _heard.WaitFor("recording " + file);
+            Assert.Equal(0, input.StopRecordingToFile());
+            _heard.WaitFor("recording stopped");
+            Assert.Equal(0, input.CloseFile());
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
+        public void PTZCommandsReachTheRecorderForTheShownCamera()
+        {
+            Connect();
+            lock (WaveletRecorder.Received)
+            {
+                WaveletRecorder.Received.Clear();
+            }
+            IPTZ ptz = Open(3, VideoModeType.Live).GetPTZInterface();
+            Assert.Equal(0, ptz.StartPan(LeftRightMode.Left, 5));
+            Assert.Equal(0, ptz.StopPan());
+            Assert.Equal(0, ptz.LoadPreset(2));
+            Assert.Equal(3, ptz.LoadPreset(17));
+            for (int i = 0; i < 3; i++)
+            {
+                _heard.WaitFor("GenericACK " + DeviceCommandType.SendPTZCommand);
+            }
+            Assert.Equal(new[] { "ptz camera 3 motor 1 command 0 speed 5", "ptz camera 3 motor 0 command 0 speed 5",
+                "ptz camera 3 motor 1 command 14 speed 1" }, WaveletRecorder.Received);
+        }
+
+        [Fact]
+        public void ImageQualityAndFrontPanelKeysAreAcknowledgedAndReachTheRecorder()
+        {
+            Connect();
+            IPlayBack playback = Open(0, VideoModeType.Playback).GetPlayBackInterface();
+            Assert.Equal(0, _connection.SetImageQuality(ImageQualityType.Best, ImageColorType.Color));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.ImageQuality);
+            playback.FieldAdvance();
+            Assert.EndsWith("quality 4\n", _heard.WaitFor("wavelet"));
+
+            lock (WaveletRecorder.Received)
+            {
+                WaveletRecorder.Received.Clear();
+            }
+            Assert.Equal(0, _connection.SendFrontPanelCommand(FrontPanelCommandType.ALARM_ACK, "key"));
+            _heard.WaitFor("GenericACK " + DeviceCommandType.OldFrontPanel);
+            Assert.Equal(new[] { "key 1" }, WaveletRecorder.Received);
         }
 
         [Fact]

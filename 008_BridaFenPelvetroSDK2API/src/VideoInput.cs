@@ -74,8 +74,10 @@ namespace BridaFen.PelvetroSDK2.API
         /// <summary>
         /// The options come from IRecordParams, and progress is reported through RecordEvent.
         /// </summary>
+        int OpenFileToRecord(VideoRecordType mode, string filePath, bool overwriteIfExists);
         int StartRecordingToFile(IRecordParams recordCriteria);
         int StopRecordingToFile();
+        int CloseFile();
 
         event VideoInputEventDelegate VideoInputEvent;
         event Action<IDeviceResponse<IRecordStatus>> RecordEvent;

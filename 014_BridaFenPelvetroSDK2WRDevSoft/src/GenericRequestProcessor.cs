@@ -594,6 +594,13 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                         QueueAcknowledgement(request, StreamEventTypes.CUID, streamParam.CameraNumber);
                     }
                     break;
+                case RequestCommandType.Video_Close_Stream:
+                    if (waveletObj != null)
+                    {
+                        waveletObj.Close();
+                        QueueAcknowledgement(request, StreamEventTypes.CloseSucceeded, streamParam.CameraNumber);
+                    }
+                    break;
                 case RequestCommandType.Open_Live_Stream:
                     break;
                 case RequestCommandType.Open_Playback_Stream:

@@ -463,33 +463,162 @@ namespace AxWRControlDev
         public void Disconnect()
         {
             WaveletRecorder.Disconnect(this);
+            lock (_stream)
+            {
+                _playing = false;
+                if (_timer != null)
+                {
+                    _timer.Dispose();
+                    _timer = null;
+                }
+            }
+        }
+
+        // The stream of this control: one field of each camera in its custom mask per timer tick
+        // while playing; live fields carry the recorder's clock, playback fields a position in the
+        // recordings that each tick moves by the interval times the speed (1 << PlayBackSpeed),
+        // forward or back.
+        private readonly object _stream = new object();
+        private System.Threading.Timer _timer;
+        private int _interval = 500;
+        private int _mask16;
+        private int _mask32;
+        private bool _live;
+        private bool _playing;
+        private int _direction = 1;
+        private DateTime _position;
+        private short _field;
+        private bool _audio;
+        private int _quality;
+
+        private void Tick(object state)
+        {
+            lock (_stream)
+            {
+                if (!_playing)
+                {
+                    return;
+                }
+                Step(_direction << PlayBackSpeed);
+            }
+            SendFields();
+        }
+
+        private void Step(int fields)
+        {
+            _position = _position.AddMilliseconds((double)_interval * fields);
+            _field += (short)Math.Sign(fields);
+        }
+
+        private void Playing(bool playing, int direction)
+        {
+            lock (_stream)
+            {
+                _playing = playing;
+                _direction = direction;
+                if (_timer == null)
+                {
+                    _timer = new System.Threading.Timer(Tick, null, _interval, _interval);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One field of each camera in the mask (DNWaveletInfoex, cameras from 0), and its audio
+        /// (AudioRawData, half a second of 8 kHz 8-bit silence) when audio is enabled.
+        /// </summary>
+        private void SendFields()
+        {
+            if (!WaveletRecorder.IsConnected(this))
+            {
+                return;
+            }
+            DateTime time;
+            short field;
+            lock (_stream)
+            {
+                time = _live ? DateTime.Now : _position;
+                field = _field;
+            }
+            for (short camera = 0; camera < 32; camera++)
+            {
+                if ((((camera < 16 ? _mask16 : _mask32) >> (camera % 16)) & 1) == 0)
+                {
+                    continue;
+                }
+                string stamp = time.ToString("yyyy-MM-dd HH:mm:ss.fff");
+                byte[] data = System.Text.Encoding.ASCII.GetBytes("WAVELET camera " + camera + " field " + field + " " + stamp + " quality " + _quality + "\n");
+                if (DNWaveletInfoex != null)
+                {
+                    DNWaveletInfoex(this, new __WaveletReader_DNWaveletInfoexEvent { waveletData = data, cameraNumber = camera,
+                        cameraTitle = "Camera " + (camera + 1), aTMTextString = "", timeStamp = stamp, fieldNumber = field,
+                        audioValue = new byte[0] });
+                }
+                if (_audio && AudioRawData != null)
+                {
+                    byte[] audio = new byte[4000];
+                    for (int i = 0; i < audio.Length; i++)
+                    {
+                        audio[i] = 0x80;
+                    }
+                    AudioRawData(this, new __WaveletReader_AudioRawDataEvent { audioRawData = audio, cameraNumber = camera });
+                }
+            }
         }
         public void DownloadClip(int blockNumber)
         {
         }
         public void EnableAudio(ref bool enableAudio)
         {
+            _audio = enableAudio;
         }
         public void Enter_Live_Look_In_Mode()
         {
+            _live = true;
         }
         public void Enter_Playback_Mode()
         {
+            lock (_stream)
+            {
+                _live = false;
+                if (_position == default(DateTime))
+                {
+                    _position = WaveletRecorder.FirstRecording;
+                }
+            }
         }
         public void Fast_Forward()
         {
+            Playing(true, 1);
         }
         public void Field_Advance()
         {
+            lock (_stream)
+            {
+                _playing = false;
+                Step(1);
+            }
+            SendFields();
         }
         public void Field_Reverse()
         {
+            lock (_stream)
+            {
+                _playing = false;
+                Step(-1);
+            }
+            SendFields();
         }
         public void Find_Wavelet_At_TimeStamp(ref int cameramask, ref int triggerEvent, ref short hour, ref short minute, ref short second, ref short day, ref short month, ref short year)
         {
         }
         public void GO_TO_TIME_DATE(ref short newHours, ref short newMinutes, ref short newSeconds, ref short newDay, ref short newMonth, ref short newYear)
         {
+            lock (_stream)
+            {
+                _position = new DateTime(newYear, newMonth, newDay, newHours, newMinutes, newSeconds);
+            }
+            SendFields();
         }
         public int GetChannelCount()
         {
@@ -511,6 +640,11 @@ namespace AxWRControlDev
         }
         public short Open_Record_File(ref string filePath, ref bool overwriteIfExists)
         {
+            if (System.IO.File.Exists(filePath) && !overwriteIfExists)
+            {
+                return 1;
+            }
+            System.IO.File.Create(filePath).Dispose();
             return 0;
         }
         public short Open_Record_File_60D(ref string strFileName, ref bool newFile)
@@ -523,9 +657,11 @@ namespace AxWRControlDev
         }
         public void Pause()
         {
+            Playing(false, 1);
         }
         public void Play()
         {
+            Playing(true, 1);
         }
         public void Request_Record_Summary(int volumeNumber)
         {
@@ -546,9 +682,11 @@ namespace AxWRControlDev
         }
         public void Rewind()
         {
+            Playing(true, -1);
         }
         public void SET_IMAGE_QUALITY(ref int newQuality, ref int newColor)
         {
+            _quality = newQuality;
         }
         /// <summary>
         /// Writes the clips one after another into the file (none for an empty path) and reports
@@ -603,12 +741,22 @@ namespace AxWRControlDev
         }
         public void Send_Key_Code(ref short keyValue)
         {
+            WaveletRecorder.Receive("key " + keyValue);
         }
         public void Send_PTZ_Command(ref short motor, ref short command, ref short _speed)
         {
+            WaveletRecorder.Receive("ptz camera " + PlayCamera + " motor " + motor + " command " + command + " speed " + _speed);
         }
         public void SetSliderSpeedValue(ref int position)
         {
+            lock (_stream)
+            {
+                _interval = position;
+                if (_timer != null)
+                {
+                    _timer.Change(position, position);
+                }
+            }
         }
         public void SetVideoStandard(ref short VideoStandard)
         {
@@ -618,12 +766,19 @@ namespace AxWRControlDev
         }
         public void Set_Custom_Camera_Mask(ref bool enableMask, ref int cameraMaskNumber16, ref int cameraMaskNumber32)
         {
+            _mask16 = enableMask ? cameraMaskNumber16 : -1;
+            _mask32 = enableMask ? cameraMaskNumber32 : -1;
         }
         public void Set_Password(ref string password)
         {
         }
         public void Set_Play_Position(ref int position)
         {
+            lock (_stream)
+            {
+                _position = WaveletRecorder.FirstRecording.AddSeconds(position);
+            }
+            SendFields();
         }
         public void Start_Alarm_Search()
         {
@@ -655,6 +810,11 @@ namespace AxWRControlDev
         }
         public void Stop_Play()
         {
+            lock (_stream)
+            {
+                _playing = false;
+                _position = WaveletRecorder.FirstRecording;
+            }
         }
         public void Stop_Recording_60D_And_Close_File()
         {
