@@ -71,10 +71,10 @@ namespace BridaFen.PelvetroSDK2.API
         int Stop();
         int CloseVideoSession();
 
+        int OpenFileToRecord(VideoRecordType mode, string filePath, bool overwriteIfExists);
         /// <summary>
         /// The options come from IRecordParams, and progress is reported through RecordEvent.
         /// </summary>
-        int OpenFileToRecord(VideoRecordType mode, string filePath, bool overwriteIfExists);
         int StartRecordingToFile(IRecordParams recordCriteria);
         int StopRecordingToFile();
         int CloseFile();

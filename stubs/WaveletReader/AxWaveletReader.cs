@@ -540,13 +540,13 @@ namespace AxWRControlDev
                 time = _live ? DateTime.Now : _position;
                 field = _field;
             }
+            string stamp = time.ToString("yyyy-MM-dd HH:mm:ss.fff");
             for (short camera = 0; camera < 32; camera++)
             {
                 if ((((camera < 16 ? _mask16 : _mask32) >> (camera % 16)) & 1) == 0)
                 {
                     continue;
                 }
-                string stamp = time.ToString("yyyy-MM-dd HH:mm:ss.fff");
                 byte[] data = System.Text.Encoding.ASCII.GetBytes("WAVELET camera " + camera + " field " + field + " " + stamp + " quality " + _quality + "\n");
                 if (DNWaveletInfoex != null)
                 {
