@@ -277,6 +277,15 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void ALiveConnectReportsItsStatusAndItsInputsPlayLive()
+        {
+            Connect(ConnectionType.Live);
+            IVideoInput input = Open(3, VideoModeType.Live);
+            Assert.Equal(0, input.Play());
+            Assert.Contains("camera 3 WAVELET camera 3 field", _heard.WaitFor("wavelet " + DateTime.Now.ToString("yyyy-MM-dd")));
+        }
+
+        [Fact]
         public void PlaybackControlsMoveThePlayedPosition()
         {
             Connect();

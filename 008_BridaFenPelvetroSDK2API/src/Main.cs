@@ -308,7 +308,7 @@ namespace BridaFen.PelvetroSDK2.API
         HTTP_PULL = 2048,
         BackUp = 4096,
         ConnectionLess,
-        HighestPriority = Control,
+        HighestPriority = Live_LookIn,
         Live = Live_LookIn,
         LiveLook_Priority = Live_LookIn,
         LookIn = Live_LookIn,
