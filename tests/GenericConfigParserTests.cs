@@ -104,6 +104,15 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void AShorterStringWrittenOverALongerOneReadsBackExactly()
+        {
+            XmlDocument doc = Read();
+            Set(doc, "Identity", "UnitName", "YARD 9");
+            _util.SetConfiguration(doc.OuterXml);
+            Assert.Equal("YARD 9", Value(Read(), "Identity", "UnitName"));
+        }
+
+        [Fact]
         public void UnchangedAddressLeavesTheReservedBitAndGroupWritesKeepOtherBits()
         {
             XmlDocument doc = Read();

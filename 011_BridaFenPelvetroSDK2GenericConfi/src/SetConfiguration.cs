@@ -831,16 +831,16 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                 byte[] temp = new byte[16];
 
                 byte[] blockdata = configUtil.GetBlockData(blocknum);
-                // The last comma-separated entry of the byte attribute is used as the number of
-                // text bytes per block. It defaults to 16 when the list is empty.
+                // The last entry of the byte attribute is the last text byte of each block
+                // (0-15 gives 15). It defaults to 15 when the list is empty.
                 ArrayList bytearrayList =
                     configUtil.ParseString(startbytenumber, new char[] { ',' });
-                int bytenum = 16;
+                int bytenum = 15;
                 if ( bytearrayList.Count > 0 )
                     bytenum = Convert.ToInt32(bytearrayList[bytearrayList.Count - 1]);
-                // Before the text is copied in, bytenum bytes starting at byte 1 are cleared with
-                // zeros, so leftover characters from a longer old string do not remain.
-                System.Array.Copy(temp, 0, blockdata, 1, bytenum);
+                // Before the text is copied in, the bytes from byte 1 up to that last byte are
+                // cleared with zeros, so leftover characters from a longer old string do not remain.
+                System.Array.Copy(temp, 0, blockdata, 1, configUtil.GetValidByteNumber(bytenum));
                 int length;
                 if ( strLength <= ( strindex + bytenum ) )
                     length = strLength - strindex;
