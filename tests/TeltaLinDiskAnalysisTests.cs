@@ -52,9 +52,24 @@ namespace BridaFen.PelvetroSDK2.Tests
             Heard.WaitFor("Headers " + DiskAnalysisEventType.CIInfoForVolumeReceived);
             Heard.WaitFor("Headers " + DiskAnalysisEventType.Completed);
             Assert.Equal(Recorder.Recordings.Count, _headers.Sum(h => h.ResponseData.Count));
+        }
+
+        [Fact]
+        public void StopAnalysisAsksForNoFurtherVolume()
+        {
+            IDiskAnalysis disk = ConnectDisk();
+            Recorder.DataBlockDelay = 500;
+            Assert.Equal(0, disk.StartDiskAnalysis("a"));
+            while (!Recorder.Received.Contains("0A/04"))
+            {
+                System.Threading.Thread.Sleep(20);
+            }
             Assert.Equal(0, disk.StopDiskAnalysis("stop"));
+            // The volume under way ends the analysis; the second is never asked for.
             Heard.WaitFor("Headers " + DiskAnalysisEventType.Completed);
-            Assert.Contains("0A/04", Recorder.Received);
+            System.Threading.Thread.Sleep(1500);
+            Assert.Equal(Recorder.Recordings.Count(r => r.Volume == 0), _headers.Single().ResponseData.Count);
+            Assert.Single(Recorder.Received, "0A/04");
         }
 
         [Fact]
@@ -66,6 +81,21 @@ namespace BridaFen.PelvetroSDK2.Tests
             Heard.WaitFor("Clip " + DiskAnalysisEventType.AllClipsDownloaded);
             Assert.Equal(Recorder.Recordings[2].Data().Concat(Recorder.Recordings[5].Data()), File.ReadAllBytes(file));
             Assert.Equal(5, _clips[1].ResponseData.ClipIndex);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ADownloadReplacesTheFileOrAppendsToIt()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[10000]);
+            IDiskAnalysis disk = ConnectDisk();
+            Assert.Equal(0, disk.StartClipDownload(new long[] { 1 }, ClipDownloadType.SaveToFile, file, true, "replace"));
+            Heard.WaitFor("Clip " + DiskAnalysisEventType.AllClipsDownloaded);
+            Assert.Equal(Recorder.Recordings[1].Data(), File.ReadAllBytes(file));
+            Assert.Equal(0, disk.StartClipDownload(new long[] { 2 }, ClipDownloadType.SaveToFile, file, false, "append"));
+            Heard.WaitFor("Clip " + DiskAnalysisEventType.AllClipsDownloaded);
+            Assert.Equal(Recorder.Recordings[1].Data().Concat(Recorder.Recordings[2].Data()), File.ReadAllBytes(file));
             File.Delete(file);
         }
 

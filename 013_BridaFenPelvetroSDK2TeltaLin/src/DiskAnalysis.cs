@@ -317,10 +317,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 return (int)RequestStatus.NotConnected;
             if (!deviceConnection.unitCapabilites.GetDiskAnalysis)
                 return (int)RequestStatus.NotSupported;
-            // Stop is a mini-header request for volume 255 and has no duplicate check, so repeated
-            // calls each queue a request. It does not change any status property.
+            // Stop sends no raw data and has no duplicate check, so repeated calls each queue a
+            // request. It does not change any status property.
             MessageRequest request = Utility.ConstructMessageRequest(
-                new MessageRequest(), ProtocolRawData.MultiVolumeMiniheaderBlockRequest(byte.MaxValue), MessageMapping.MultiVolumeMiniHeaderRequest,
+                new MessageRequest(), null, MessageMapping.MultiVolumeMiniHeaderRequest,
                 CommandTypes.DiskAnalysis, RequestCommandType.DiskAnalysis_StopAnalysis, 0,
                 false, requestToken);
             deviceRequestHandler.AddToRequestMessage(request);
@@ -369,7 +369,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 clipFile.IncludeAudio = true;
                 // The target file is opened before the request is queued, so it is opened even if
                 // the device later rejects or times out the download.
-                clipFile.OpenFile(filePath);
+                clipFile.OpenFile(filePath, replaceFile);
                 DiskAnalysisParameter diskParam = new DiskAnalysisParameter()
                 {
                     Indexes = clipIndexes,
@@ -427,7 +427,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 // The same includeAudio value goes to both the writer and the parameter, so the
                 // two cannot disagree about audio.
                 clipFile.IncludeAudio = includeAudio;
-                clipFile.OpenFile(filePath);
+                clipFile.OpenFile(filePath, replaceFile);
                 DiskAnalysisParameter diskParam = new DiskAnalysisParameter()
                 {
                     Indexes = clipIndexes,

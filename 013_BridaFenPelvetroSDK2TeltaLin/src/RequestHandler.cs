@@ -262,14 +262,19 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         }
 
         /// <summary>
-        /// A stop download request is not sent to the unit; it only marks matching download maps
-        /// for deletion.
+        /// A stop download or stop analysis request is not sent to the unit; it only marks
+        /// matching download or analysis maps for deletion.
         /// </summary>
         private void ProcessControlCommands(MessageRequest request)
         {
             if (request.RequestCommandType == RequestCommandType.DiskAnalysis_StopDownload)
             {
                 AcknowledgeStopDownload(request);
+                return;
+            }
+            if (request.RequestCommandType == RequestCommandType.DiskAnalysis_StopAnalysis)
+            {
+                lock (mappingDirectory) AcknowledgeStopAnalysis(request);
                 return;
             }
             // The map is recorded before sending so a reply or timeout can be matched to this

@@ -6,7 +6,7 @@ namespace RecorderStandIn
     public static class Program
     {
         /// <summary>
-        /// RecorderStandIn.exe --port N [--password P] [--mute]
+        /// RecorderStandIn.exe --port N [--password P] [--mute] [--delay MS]
         /// </summary>
         public static int Main(string[] args)
         {
@@ -19,8 +19,9 @@ namespace RecorderStandIn
                     case "--port": port = int.Parse(args[++i]); break;
                     case "--password": recorder.Password = args[++i]; break;
                     case "--mute": recorder.Mute = true; break;
+                    case "--delay": recorder.DataBlockDelay = int.Parse(args[++i]); break;
                     default:
-                        Console.Error.WriteLine("usage: RecorderStandIn.exe --port N [--password P] [--mute]");
+                        Console.Error.WriteLine("usage: RecorderStandIn.exe --port N [--password P] [--mute] [--delay MS]");
                         return 2;
                 }
             }

@@ -65,7 +65,7 @@ namespace RecorderStandIn
         public readonly List<string> PtzCommands = new List<string>();
         private int _nextStreamId = 1;
 
-        /// <summary>Milliseconds to wait before answering a data block request.</summary>
+        /// <summary>Milliseconds to wait before answering a data block or mini-header request.</summary>
         public int DataBlockDelay;
 
         /// <summary>Every request received, as "class/type" in hex, for callers that check.</summary>
@@ -336,8 +336,8 @@ namespace RecorderStandIn
                     Reply(session, 0x6E, 0x00, VolumeReply());
                     break;
                 case 0x0A04:
-                    // Volume 255 stops an analysis: no more headers.
-                    Reply(session, 0x64, 0x00, payload[0] == 255 ? new byte[0] : MiniHeaders(payload[0]));
+                    Thread.Sleep(DataBlockDelay);
+                    Reply(session, 0x64, 0x00, MiniHeaders(payload[0]));
                     break;
                 case 0x1003:
                     Thread.Sleep(DataBlockDelay);
@@ -767,11 +767,11 @@ namespace RecorderStandIn
         }
 
         /// <summary>
-        /// A clip's data: its index, then its bytes.
+        /// A clip's data: its index, then its bytes (none for a clip it does not have).
         /// </summary>
         private byte[] DataBlock(long index)
         {
-            byte[] clip = Recordings[(int)index].Data();
+            byte[] clip = index >= 0 && index < Recordings.Count ? Recordings[(int)index].Data() : new byte[0];
             byte[] data = new byte[4 + clip.Length];
             Put(data, 0, 4, index);
             clip.CopyTo(data, 4);

@@ -28,17 +28,17 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
         //
         // Purpose: Open Clipping file for writing.
         //
-        // Input Parameters: Clipping file name
+        // Input Parameters: Clipping file name, and whether the clips replace it or are appended
         //
         // Return Value: 0 on Success / 1(less than 0) on failure
-        internal long OpenFile(string fileName)
+        internal long OpenFile(string fileName, bool replaceFile)
         {
             try
             {
                 // If a file is already open, 0 is returned and the new fileName is ignored.
                 if (_fs == null)
                 {
-                    _fs = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
+                    _fs = new FileStream(fileName, replaceFile ? FileMode.Create : FileMode.Append, FileAccess.Write);
                     return 0;
                 }
                 else

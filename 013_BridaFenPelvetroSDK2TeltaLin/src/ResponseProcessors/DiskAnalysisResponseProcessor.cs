@@ -58,8 +58,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.ResponseProcessors
                                         
                                         // The completed count is used as the index of the next
                                         // volume, so requests go out in VolumeNumbers order, one
-                                        // at a time.
-                                        if (disk.NoOfRequestsCompleted < disk.VolumeNumbers.Length)
+                                        // at a time. A stopped analysis asks for no more.
+                                        if (disk.NoOfRequestsCompleted < disk.VolumeNumbers.Length && !map.IsDelete)
                                         {
                                             deviceConnection.diskAnalysisInstance.ExtractionStatus = StatusType.InProgress;
                                             response.EventType = DiskAnalysisEventType.CIInfoForVolumeReceived;
