@@ -27,6 +27,7 @@ namespace Example
                     : _audio.SetAudioSource(w[1], w[2])).ToString() },
                 { "open", w => (w.Length > 3 ? _audio.OpenAudioStream(w[1], int.Parse(w[2]), (DeviceType)Enum.Parse(typeof(DeviceType), w[3]))
                     : _audio.OpenAudioStream(w[1], int.Parse(w[2]))).ToString() },
+                { "quality", w => (_audio.AudioQuality = (AudioQualityType)Enum.Parse(typeof(AudioQualityType), w[1], true)).ToString() },
                 { "busy", w => _audio.IsBusy.ToString() },
                 { "close", w => _audio.CloseAudioStream().ToString() },
                 { "listen", w => Listen(int.Parse(w[1])) },

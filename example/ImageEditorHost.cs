@@ -9,7 +9,8 @@ namespace Example
 {
     /// <summary>
     /// The image editor (003) in a form: a BMP file, or a colour test card, loaded through
-    /// LoadImage (the file without its 14-byte header).
+    /// LoadImage (the file without its 14-byte header, its rows top-down as a recorder's frame
+    /// holds them).
     /// </summary>
     public static class ImageEditorHost
     {
@@ -18,6 +19,11 @@ namespace Example
             byte[] bmp = file != null ? File.ReadAllBytes(file) : TestCard();
             byte[] headerless = new byte[bmp.Length - 14];
             Array.Copy(bmp, 14, headerless, 0, headerless.Length);
+            int rows = BitConverter.ToInt32(bmp, 22), stride = (BitConverter.ToInt32(bmp, 18) * BitConverter.ToInt16(bmp, 28) + 31) / 32 * 4;
+            for (int row = 0; row < rows; row++)
+            {
+                Array.Copy(bmp, 54 + row * stride, headerless, 40 + (rows - 1 - row) * stride, stride);
+            }
             Form form = new Form { Text = "ImageEditor", Width = 1180, Height = 640 };
             ImageEditor editor = new ImageEditor { Dock = DockStyle.Fill };
             form.Controls.Add(editor);

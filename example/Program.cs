@@ -23,6 +23,8 @@ namespace Example
                     break;
                 case "wrdevsoft":
                     commands = new TeltaLinHost(new BridaFen.PelvetroSDK2.WRDevSoft.DeviceConnection()).Commands();
+                    // The PelvetroDec screens read groups a WRDevSoft (PelvetroRe16) configuration lacks.
+                    commands.Remove("screen");
                     // The recorder stand-in behind the WaveletReader control: refuse CODE, mute on|off, drop,
                     // alarmmap HEX and lossmap HEX (bit 0 is camera 1); received lists the keys and PTZ commands it was sent.
                     commands["refuse"] = w => (AxWRControlDev.WaveletRecorder.ConnectStatus = short.Parse(w[1])).ToString();

@@ -235,7 +235,7 @@ namespace Example
         }
 
         /// <summary>
-        /// search events|alarms|motion|text HOURS [CAMERA,...|all] [TEXT or GRID]: the recordings
+        /// search events|alarms|motion|text HOURS [CAMERA,...|all] [TEXT... or GRID]: the recordings
         /// of the last HOURS hours (0: no time range).
         /// </summary>
         private string Search(string[] w)
@@ -247,7 +247,7 @@ namespace Example
             filter.DateTimeRange = hours > 0 ? new TimeRange(DateTime.Now.AddHours(-hours), DateTime.Now) :
                 new TimeRange(DateTime.Now, DateTime.Now.AddHours(hours));
             filter.CameraNumbers = w.Length > 3 && w[3] != "all" ? w[3].Split(',').Select(int.Parse).ToArray() : null;
-            filter.Parameters = w.Length > 4 ? w[4] : null;
+            filter.Parameters = w.Length > 4 ? string.Join(" ", w.Skip(4)) : null;
             return _recorder.StartVideoSearch(filter, "search").ToString();
         }
 
