@@ -60,7 +60,7 @@ namespace BridaFen.PelvetroSDK2.Tests
             IDiskAnalysis disk = ConnectDisk();
             Recorder.DataBlockDelay = 500;
             Assert.Equal(0, disk.StartDiskAnalysis("a"));
-            while (!Recorder.Received.Contains("0A/04"))
+            for (int wait = 0; wait < 250 && !Recorder.Received.Contains("0A/04"); wait++)
             {
                 System.Threading.Thread.Sleep(20);
             }
