@@ -54,6 +54,23 @@ namespace BridaFen.PelvetroSDK2.Tests
         }
 
         [Fact]
+        public void WithNoQualitySetTheStreamTakesTheDefaultRates()
+        {
+            TcpListener unit = new TcpListener(IPAddress.Loopback, 0);
+            unit.Start();
+            _audio.SetAudioSource("StandInCard", "CD");
+            Assert.Equal(0, _audio.OpenAudioStream("127.0.0.1", ((IPEndPoint)unit.LocalEndpoint).Port));
+            using (TcpClient connection = unit.AcceptTcpClient())
+            {
+                byte[] buffer = new byte[64];
+                int read = connection.GetStream().Read(buffer, 0, buffer.Length);
+                Assert.StartsWith("AUDIO 2 48000 256 1 1\n", Encoding.ASCII.GetString(buffer, 0, read));
+                _audio.CloseAudioStream();
+            }
+            unit.Stop();
+        }
+
+        [Fact]
         public void AnInvalidAddressIsRefused()
         {
             Exception invalid = Assert.Throws<Exception>(() => _audio.OpenAudioStream("300.1.2.3", 5000));

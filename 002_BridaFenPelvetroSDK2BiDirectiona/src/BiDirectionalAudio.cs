@@ -47,6 +47,7 @@ namespace BridaFen.PelvetroSDK2.BiDirectionalAudioPlugin
         #region Constructor
         public BiDirectionalAudio()
         {
+            AudioQuality = audioQuality;
         }
         #endregion
 
