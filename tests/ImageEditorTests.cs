@@ -86,6 +86,10 @@ namespace BridaFen.PelvetroSDK2.Tests
             Assert.True(Spread(Pixels) > Spread(before) + 5);
             Slide("trkContrast", -5);
             Assert.True(Spread(Pixels) < Spread(before) * 0.8);
+            // After an undo the same slider starts from the restored image.
+            Run("toolStripBtnUndo_Click");
+            Slide("trkContrast", 0);
+            Assert.Equal(_card, Pixels);
         }
 
         [Fact]
@@ -113,6 +117,9 @@ namespace BridaFen.PelvetroSDK2.Tests
             Run("toolStripBtnHistoGram_Click");
             Assert.True(Spread(Pixels) > flat * 2);
             byte[] before = Pixels.ToArray();
+            // The slider used before the equalization now starts from the equalized image.
+            Slide("trkContrast", 0);
+            Assert.Equal(before, Pixels);
             Run("toolStripBtnSmoothen_Click");
             // The edge between two bars softens.
             int left = 40 + (200 * 320 + 39) * 3, right = left + 3;
@@ -158,10 +165,15 @@ namespace BridaFen.PelvetroSDK2.Tests
             Run("toolStripZoomOut_Click");
             Assert.True(box.Width < size.Width + 10);
 
+            Slide("trkIntensity", 0);
             Run("toolStripBtnCrop_Click");
             Run("pictureBox1_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 20, 0));
             Run("pictureBox1_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 110, 80, 0));
             Assert.Equal(new Size(100, 60), box.Size);
+            // The slider used before the crop now starts from the cropped image.
+            byte[] cropped = Pixels.ToArray();
+            Slide("trkIntensity", 0);
+            Assert.Equal(cropped, Pixels);
 
             Run("toolStripBtnUndo_Click");
             Run("toolStripBthCopy_Click");

@@ -198,9 +198,9 @@ namespace DisplayStudioUserControl
         {
             try
             {
-                // Equalization runs in place on the working array and leaves _modifiedArray and
-                // lastOperation alone. Each click therefore equalizes the already equalized result
-                // again.
+                // Equalization runs in place on the working array and leaves _modifiedArray alone.
+                // On success lastOperation is reset, so the next slider starts from the equalized
+                // image. Each click equalizes the already equalized result again.
                 isApplied = DoHistogramEqualization(_imageArray);
 
                 if(isApplied == 0)
@@ -219,6 +219,7 @@ namespace DisplayStudioUserControl
                     pictureBox1.Image = (Image)_image.GetThumbnailImage(pictureBox1.Width, pictureBox1.Height, null, new System.IntPtr());
                     printImage = _image;
                     toolStripBtnUndo.Enabled = true;
+                    lastOperation = Operation.NOOP;
                 }
             }
             catch (Exception ex)
@@ -418,7 +419,7 @@ namespace DisplayStudioUserControl
                     int iheadersize = 0;
 
                     // Same size rule as for crop: 4 bytes for 32-bit formats, 3 for 24-bit, and 0
-                    // otherwise. With 0, the array below holds just 44 bytes.
+                    // otherwise. With 0, the bitmap is converted to 32-bit before saving.
                     if (Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb ||
                         Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppPArgb ||
                         Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
@@ -430,13 +431,16 @@ namespace DisplayStudioUserControl
                         iheadersize = 3;
                     }
 
+                    if (iheadersize == 0)
+                    {
+                        bitmap = new Bitmap(bitmap);
+                    }
                     MemoryStream ms = new MemoryStream();
                     bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                     ms.Seek(14, SeekOrigin.Begin);
-                    // The size comes from the clipboard bitmap's dimensions. A 100 × 50 image at 4
-                    // bytes per pixel gives 20,000 + 44 = 20,044 bytes, read from just after the
-                    // 14-byte file header.
-                    _imageArray = new Byte[(bitmap.Height * bitmap.Width * iheadersize + 44)];
+                    // The size comes from the saved stream, including any row padding, read from
+                    // just after the 14-byte file header.
+                    _imageArray = new Byte[ms.Length - 14];
                     ms.Read(_imageArray, 0, _imageArray.Length);
                     ms.Close();
                     isCopied = true;
@@ -473,6 +477,7 @@ namespace DisplayStudioUserControl
                 printImage = _image;
                 _imageArray = new byte[_imageOriginal.Length];
                 Array.Copy(_imageOriginal, _imageArray, _imageOriginal.Length);
+                lastOperation = Operation.NOOP;
                 pictureBox1.Size = new Size(_initialWidth, _initialHeight);
                 pictureBox1.Image = (Image)_image.GetThumbnailImage(_initialWidth, _initialHeight, null, new System.IntPtr());
                 Clipboard.Clear();
@@ -575,8 +580,8 @@ namespace DisplayStudioUserControl
                         int iheadersize = 0;
 
                         // iheadersize is 4 for the three 32-bit formats and 3 for 24-bit. Any
-                        // other format leaves it at 0, so the array below then covers only the 54
-                        // header bytes.
+                        // other format leaves it at 0. The array below is sized from the saved
+                        // stream.
                         if (oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb ||
                             oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppPArgb ||
                             oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
@@ -592,9 +597,9 @@ namespace DisplayStudioUserControl
                         bmpCrop.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                         ms.Position = 0;
                         //MemoryStream to a Byte Array
-                        _imageArray = new Byte[(height * width * iheadersize + 54)];
+                        _imageArray = new Byte[ms.Length];
                         ms.Seek(14, SeekOrigin.Begin);
-                        ms.Read(_imageArray, 0, (height * width * iheadersize + 40));
+                        ms.Read(_imageArray, 0, (int)(ms.Length - 14));
                         //Cleaning up the Objects
                         theRectangle = new Rectangle(0, 0, 0, 0);
                         rect = new Rectangle(0, 0, 0, 0);
@@ -604,6 +609,7 @@ namespace DisplayStudioUserControl
                         crop = false;
                         isCroppedDone = true;
                         isRotate = false;
+                        lastOperation = Operation.Crop;
                         
                     }
                 }
