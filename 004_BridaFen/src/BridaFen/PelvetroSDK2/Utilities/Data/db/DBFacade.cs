@@ -164,13 +164,13 @@ namespace BridaFen.PelvetroSDK2.Utilities.Data.db
             }
             strFilename = strAbsoluteBackUpFilePath + "\\" + strFilePath + strFilename;        
             DataSet dsDevice = new DataSet();
-            // The file is opened here before WriteXml writes to the same path, and the stream is
+            // The file is opened here and WriteXml writes through that stream, which is
             // closed in finally.
-            FileStream fs = new FileStream(strFilename, FileMode.Open);
+            FileStream fs = new FileStream(strFilename, FileMode.Create);
             try
             {
                 // An empty DataSet is written, so whatever the file held is replaced.
-                dsDevice.WriteXml(strFilename);
+                dsDevice.WriteXml(fs);
             }
             catch { throw new SdkDBNotReachableException(); }
             finally
