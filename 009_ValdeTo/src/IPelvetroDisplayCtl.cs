@@ -317,7 +317,7 @@ namespace ValdeTo {
         
         [DispId(38)]
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        void GetPlaybackTimes([In] ref DateTime dtStart, [In] ref DateTime dtEnd);
+        void GetPlaybackTimes([In] [Out] ref DateTime dtStart, [In] [Out] ref DateTime dtEnd);
         
         /// <summary>
         /// Unlike its neighbours, this member carries no IDL line, so the only rule shown for it is

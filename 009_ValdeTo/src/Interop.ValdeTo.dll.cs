@@ -175,7 +175,7 @@ namespace ValdeTo {
         
         [DispId(38)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        public virtual extern void GetPlaybackTimes([In] ref System.DateTime dtStart, [In] ref System.DateTime dtEnd);
+        public virtual extern void GetPlaybackTimes([In] [Out] ref System.DateTime dtStart, [In] [Out] ref System.DateTime dtEnd);
         
         [DispId(39)]
         [MethodImpl(MethodImplOptions.InternalCall)]
