@@ -86,7 +86,7 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                 foreach (XmlNode childNode in groupNode.ChildNodes)
                 {
                     // Children without a name attribute, such as comments or text, are skipped.
-                    if (childNode.Attributes["name"] != null)
+                    if (childNode.Attributes != null && childNode.Attributes["name"] != null)
                     {
                         string childGroupName = childNode.Attributes["name"].InnerText;
                         string childAbsoluteXPath;
@@ -407,6 +407,7 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                 // as contiguous and ascending.
                 int destBeginByte = Convert.ToInt32(byteArray[0]); 
                 int destEndByte = Convert.ToInt32(byteArray[byteArray.Count -1])+1;  
+                int copyLength = destEndByte - destBeginByte;
                 int blockNumber = 0;
                 String asciiBlockData = "";
                 byte[] data = null;
@@ -417,7 +418,7 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                     // Byte 0 of each block is skipped and copying starts at block byte 1; the last
                     // argument is a length, so a byte range of 0-15 copies 16 bytes. Each later
                     // block is placed 16 bytes further on in the result.
-                    Array.Copy(data, 1, resultByteArray, destBeginByte, destEndByte);
+                    Array.Copy(data, 1, resultByteArray, destBeginByte, copyLength);
                     destBeginByte = destBeginByte + 16;
                 }
                 // Unused tail bytes stay zero and are decoded as NUL characters, which are not
@@ -473,15 +474,17 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                     }
 
                     // One or two bytes are read as a signed 16-bit value and three or four as a
-                    // signed 32-bit value. Three bytes would make ToInt32 read past the array, and
-                    // more than four leave the value empty.
+                    // signed 32-bit value. Three bytes are given a zero high byte before ToInt32,
+                    // and more than four leave the value empty.
                     if (resultByteArray.Length <= 2)
                     {
                         strValue = BitConverter.ToInt16(resultByteArray, 0).ToString();
                     }
                     else if (resultByteArray.Length <= 4)
                     {
-                        strValue = BitConverter.ToInt32(resultByteArray, 0).ToString();
+                        byte[] intBytes = new byte[4];
+                        Array.Copy(resultByteArray, intBytes, resultByteArray.Length);
+                        strValue = BitConverter.ToInt32(intBytes, 0).ToString();
                     }
                     XMLUtil.setAttribute(paramNode, "value", strValue);
                 }
