@@ -1057,7 +1057,7 @@ namespace BridaFen.PelvetroSDK2.GenericConfigParser
                     BitArray reserverdBit = new BitArray(reservedBytes);
                     // OnChange "1" sets the reserved bit on a value change; any other OnChange
                     // value clears it.
-                    if ( onChange.Equals("1") )
+                    if ( "1".Equals(onChange) )
                         reserverdBit[reserveIntBit] = true;
                     else
                         reserverdBit[reserveIntBit] = false;
