@@ -96,6 +96,9 @@ namespace BridaFen.PelvetroSDK2.Tests
             Assert.Equal(0, disk.StartClipDownload(new long[] { 2 }, ClipDownloadType.SaveToFile, file, false, "append"));
             Heard.WaitFor("Clip " + DiskAnalysisEventType.AllClipsDownloaded);
             Assert.Equal(Recorder.Recordings[1].Data().Concat(Recorder.Recordings[2].Data()), File.ReadAllBytes(file));
+            Assert.Equal(0, disk.StartClipDownload(new long[] { 3 }, ClipDownloadType.SaveToDiskASF, file, true, "asf"));
+            Heard.WaitFor("Clip " + DiskAnalysisEventType.AllClipsDownloaded);
+            Assert.Equal(Recorder.Recordings[3].Data(), File.ReadAllBytes(file));
             File.Delete(file);
         }
 

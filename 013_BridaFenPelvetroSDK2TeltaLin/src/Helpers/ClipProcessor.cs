@@ -78,7 +78,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             {
                 response.EventType = DiskAnalysisEventType.AllClipsDownloaded;
                 // The file is closed only on this method's path. CheckForPendingBlocksToUpload
-                // also closes it, but it never writes its data to the file.
+                // also closes it, after writing its data to the file.
                 this.fileClip.CloseFile(false);
             }
 
@@ -86,8 +86,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
         }
 
         /// <summary>
-        /// This does the same as ProcessClipRawData except AppendData, so the extracted block is
-        /// reported but not saved.
+        /// This does the same as ProcessClipRawData, so the extracted block is
+        /// reported and saved.
         /// </summary>
         public DiskAnalysisResponse<IClip> CheckForPendingBlocksToUpload(byte[] data, ProtocolMessageMap map, DeviceConnection connection)
         {
@@ -95,6 +95,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             //Extract the Vidoe Raw Data(this includes the extra 4 bytes which is the clip index we sent to it.) from the received data.
             this.ms = CreateClipStream(data);
             clipRawData = ms.ToArray();
+            //Write the clip data to the file
+            this.fileClip.AppendData(clipRawData);
 
             #region Reduce the index array size by removing the processed item
             if (this.filterParam.Indexes.Length > 0)
