@@ -10,8 +10,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
     {
 
         /// <summary>
-        /// Both the normal path and the catch block return true, so the result never reports a
-        /// failure; any exception, including a timeout after 30000 ms, is swallowed.
+        /// Returns false when the request fails; any exception, including a timeout after
+        /// 30000 ms, is swallowed.
         /// </summary>
         internal bool ExecuteCommand(string strCommand, string strDeviceIP)
         {
@@ -69,6 +69,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
                 {
                     stringBuilder.Append(charBuffer, 0, sizeofStream);
                 }
+                streamReader.Close();
+                response.Close();
 
                 // responseResult is built from the last buffer fill, not from stringBuilder, and
                 // neither value leaves the method.
@@ -79,7 +81,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             {
                 // to prevent app from stopping
             }
-            return true;
+            return false;
         }
 
         #region internal enum
