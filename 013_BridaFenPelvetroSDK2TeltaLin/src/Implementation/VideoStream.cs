@@ -629,9 +629,9 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Implementation
                 bool includeAudio = recordCriteria.PIncludeAudio;
                 if (!isUsingDatetimeForRecording)
                 {
-                    // The result of the inner start is dropped, and it may throw if the stream is
+                    // The result of the inner start is returned, and it may throw if the stream is
                     // not opened. The time-range path skips that state check.
-                    this.StartRecordingToFile(recordFilePath, includeAudio);
+                    return this.StartRecordingToFile(recordFilePath, includeAudio);
                 }
                 else
                 {
