@@ -20,7 +20,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.MessageQueues
         internal List<MessageRequest> deviceRequestList = new List<MessageRequest>();
         /// <summary>
         /// Appends to the tail, so DeList returns requests of one kind in the order they were
-        /// added; only the device list is locked here.
+        /// added; only the device and active lists are locked here.
         /// </summary>
         internal void Add(MessageRequest request, RequestType command)
         {
@@ -38,7 +38,10 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.MessageQueues
             }
             else if (command == RequestType.ActiveRequest)
             {
-                activeRequestList.Add(request);
+                lock (activeRequestList)
+                {
+                    activeRequestList.Add(request);
+                }
             }
         }
         /// <summary>
