@@ -5,7 +5,7 @@ using BridaFen.PelvetroSDK2.TeltaLin.Messages;
 namespace BridaFen.PelvetroSDK2.TeltaLin.MessageQueues
 {
     /// <summary>
-    /// Response buffer; only Add and Insert take the list lock, and the other members read or
+    /// Response buffer; only Add, Insert and DeList take the list lock, and the other members read or
     /// change it unlocked.
     /// </summary>
     class ResponseMessageQueue
@@ -139,8 +139,11 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.MessageQueues
         {
             GenericMessage currentMessage = null;
 
-            currentMessage = activeResponseList[0];
-            activeResponseList.RemoveAt(0);
+            lock (activeResponseList)
+            {
+                currentMessage = activeResponseList[0];
+                activeResponseList.RemoveAt(0);
+            }
 
             return currentMessage;
         }
