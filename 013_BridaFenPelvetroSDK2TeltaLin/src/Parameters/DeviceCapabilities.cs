@@ -804,8 +804,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Parameters
 
 
             //Compare Numeric Part
-            double dCurrValue = Convert.ToDouble(currentVersion.Substring(0,4));
-            double dSuppValue = Convert.ToDouble(supportedVersion.Substring(0,4));
+            double dCurrValue = Convert.ToDouble(currentVersion.Substring(0,4), System.Globalization.CultureInfo.InvariantCulture);
+            double dSuppValue = Convert.ToDouble(supportedVersion.Substring(0,4), System.Globalization.CultureInfo.InvariantCulture);
             // The result of the whole-string equality check above is always overwritten here.
             // Exactly one of the three numeric branches runs, so only the numeric and letter
             // comparison decides the result.
