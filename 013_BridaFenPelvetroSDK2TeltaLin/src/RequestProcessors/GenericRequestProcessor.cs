@@ -111,12 +111,9 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.RequestProcessors
                         /*Send ACK response*/
                         genMessage = new GenericMessage(MessageType.AckResponse,
                                                             SDKEventType.GenericACKEventHandler, deviceEvent, map.IsInternalRequest);
-                        // The status is Recieved only while the ACK is being queued; right after,
-                        // it is set to Failure.
+                        // The status is set to Recieved when the ACK is queued.
                         deviceConnection.diskAnalysisInstance.ClipDownLoadStatus = StatusType.Recieved;
                         deviceConnection.DeviceResponeHandler.AddToResponseQueue(genMessage);
-                        // After this block the download status is always left as Failure.
-                        deviceConnection.diskAnalysisInstance.ClipDownLoadStatus = StatusType.Failure;
                     }
                     break;
 
