@@ -51,7 +51,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.RequestProcessors
                     break;
 
                 default:
-                    ProcessControlCommand(currentStream, vParam.VideoStreamMessage);
+                    ProcessControlCommand(currentStream, vParam == null ? null : vParam.VideoStreamMessage);
                     break;
 
             }
