@@ -69,7 +69,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.ResponseProcessors
                     //This writes configuration succeed or failure event to listeners.
                     //Serialize the data and pass it in command specific success event
 
-                    DeviceCommandArgs args = new DeviceCommandArgs(deviceConnection.UnitIPAddress, DeviceCommandType.PelvetroDecDeviceData, DateTime.Now, map.RequestToken);
+                    DeviceCommandArgs args = new DeviceCommandArgs(deviceConnection.UnitIPAddress, DeviceCommandType.PelvetroDecDeviceData, DateTime.Now, map != null ? map.RequestToken : default);
                     DeviceResponse<DeviceCommandArgs> responseobj = Utility.ConstructResponseMapping(new DeviceResponse<DeviceCommandArgs>(), args, map, deviceConnection);
           
                     deviceConnection.RaiseEvents(SDKEventType.GenericACKEventHandler, responseobj, map != null && map.IsInternalRequest);                  
