@@ -141,7 +141,9 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.ResponseProcessors
                     switch (message.ResponseMessageType)
                     {
                         case 3:
-                            // map is used here without a null check, unlike the other branches.
+                            // A reply with no request map is dropped, as in the other branches.
+                            if (map == null)
+                                break;
                             if (map.IsDelete)
                             {
                                 if (clipCount == 1)
