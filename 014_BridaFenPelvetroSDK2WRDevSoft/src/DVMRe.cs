@@ -482,7 +482,12 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
 
         private void EnableAudioImpl(bool enableAudio)
         {
-            _wrDevControlConnect.EnableAudio(ref enableAudio);
+            AxWaveletReader target = _wrDevControlConnect;
+            if (_wrDevLiveConnect != null && !_wrDevLiveConnect.InvokeRequired)
+                target = _wrDevLiveConnect;
+            else if (_wrDevNormalConnect != null && !_wrDevNormalConnect.InvokeRequired)
+                target = _wrDevNormalConnect;
+            target.EnableAudio(ref enableAudio);
 
         }
 
@@ -1438,8 +1443,8 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         }
 
         /// <summary>
-        /// If no General description node exists, node is null and this throws
-        /// NullReferenceException; on a fresh empty document that is always the case.
+        /// If no General description node exists, an empty string is returned; on a fresh
+        /// empty document that is always the case.
         /// </summary>
         public string GetDescription()
         {
@@ -1449,6 +1454,8 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                 this.DeviceCapabilitiesXml = new XmlDocument();
             }
             XmlNode node = this.DeviceCapabilitiesXml.SelectSingleNode(path);
+            if (node == null)
+                return string.Empty;
             return node.Attributes.GetNamedItem("value").Value;
         }
 
@@ -1620,7 +1627,8 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         }
 
         /// <summary>
-        /// Blocks the calling thread until all three controls exist, with no timeout. It then polls
+        /// Waits as CheckIfActiveXCtlsInitialized does for all three controls and returns false if
+        /// any is still missing. It then polls
         /// the fetch thread every two seconds. A status of 0 restarts the fetch, 1 ends the wait,
         /// and any other value keeps waiting.
         /// </summary>
@@ -1629,9 +1637,9 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
             bool bStatus = true;
             if (bStatus)
             {
-                while (_wrDevControlConnect == null || _wrDevLiveConnect == null || _wrDevNormalConnect == null)
+                if (!CheckIfActiveXCtlsInitialized())
                 {
-                    Thread.Sleep(1000);
+                    return false;
                 }
                 if (_menuBlockGlobal == null)
                 {
