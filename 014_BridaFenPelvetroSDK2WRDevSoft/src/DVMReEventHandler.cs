@@ -159,8 +159,11 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
             UnSubsscribeForEvents();
             for (int cameraInputCounter = 0; cameraInputCounter < this.DVMReInstance.NumberOfInputs; cameraInputCounter++)
                 UnSubsscribeForEvents(cameraInputCounter);
-            DeviceEventThread.Interrupt();
-            DeviceEventThread.Abort();
+            if (DeviceEventThread != null)
+            {
+                DeviceEventThread.Interrupt();
+                DeviceEventThread.Abort();
+            }
             this.DeviceEventThread = null;
         }
         /// <summary>
