@@ -484,8 +484,12 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         public int SubscribeToDeviceEvents(DeviceEventType flags, object requestToken)
         {
 
-            // Unlike the other requests, isConnected is not checked first, and UnitCapabilites is
-            // null before the first Connect and after Cleanup.
+            // Unlike the other requests, isConnected is not checked first; UnitCapabilites is
+            // null before the first Connect and after Cleanup, which means no connection.
+            if (UnitCapabilites == null)
+            {
+                return (int)ErrorCode.UNABLE_TO_COMMUNICATE_TO_DEVICE;
+            }
             if (UnitCapabilites.AsyncronousEvent)
             {
 
