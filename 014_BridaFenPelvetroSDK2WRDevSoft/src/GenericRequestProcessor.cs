@@ -617,10 +617,9 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         private Wavelet GetWaveletInstance(VideoStreamParameter parameter)
         {
             VideoInput input = null;
-            // This check only rejects numbers greater than Count. A number equal to Count, or a
-            // negative number, still reaches the indexer.
+            // Only numbers from zero up to Count - 1 reach the indexer.
             if (parameter != null && connection.StreamInterfaces != null &&
-                connection.StreamInterfaces.VideoInputList != null && parameter.CameraNumber <= connection.StreamInterfaces.VideoInputList.Count)
+                connection.StreamInterfaces.VideoInputList != null && parameter.CameraNumber >= 0 && parameter.CameraNumber < connection.StreamInterfaces.VideoInputList.Count)
             {
                 input = connection.StreamInterfaces.VideoInputList[parameter.CameraNumber];
             }
