@@ -391,7 +391,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft.MessageQueueWrapper.Implementation
 
             // Build the request packet. Send empty array since there are no specific parameters.
             MessageRequest mr = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ,
-              RequestCommandType.PTZ_StartTilt, 1, false, "");
+              RequestCommandType.PTZ_StopTilt, 1, false, "");
 
             mr.Parameter = ptzParams;
 
@@ -415,7 +415,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft.MessageQueueWrapper.Implementation
 
             // Build the request packet. Send empty array since there are no specific parameters.
             MessageRequest mr = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ,
-              RequestCommandType.PTZ_StartTilt, 1, false, "");
+              RequestCommandType.PTZ_StopTilt, 1, false, "");
 
             mr.Parameter = ptzParams;
 
