@@ -19,7 +19,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         private EventWaitHandle eWaitHandle;
         internal GenericRequestProcessor requestProcessor;
         Thread requestThread;
-        private bool isThreadAborted;
+        private volatile bool isThreadAborted;
         #endregion
 
         /// <summary>
@@ -93,15 +93,24 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         /// </summary>
         private void CheckIfAllQueuesAreEmpty()
         {
+            EventWaitHandle waitHandle = eWaitHandle;
+            RequestMessageQueue queue = messageQueue;
             //if all queues are empty then
-            if (eWaitHandle != null && messageQueue != null && messageQueue.GetTotalCount() == 0)
+            if (waitHandle != null && queue != null)
             {
-                //block thread untill more requests are recieved
-                eWaitHandle.Reset();
-                // Reset then WaitOne: if a request arrived after the count was read, its Set comes
-                // after this Reset only if added later, so an earlier arrival may wait until the
-                // next Set.
-                eWaitHandle.WaitOne();
+                try
+                {
+                    //block thread untill more requests are recieved
+                    waitHandle.Reset();
+                    // Reset comes before the count is read, so a request added after it sets the
+                    // handle again and WaitOne returns.
+                    if (queue.GetTotalCount() == 0)
+                        waitHandle.WaitOne();
+                }
+                catch (ObjectDisposedException)
+                {
+                    // The handle was closed by Cleanup; the loop ends on the abort flag.
+                }
             }
         }
 
@@ -112,24 +121,27 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         MessageRequest GetNextRequest()
         {
             MessageRequest messageRequest = null;
+            RequestMessageQueue queue = messageQueue;
+            if (queue == null)
+                return null;
             //get total messages left in device command queues
-            int deviceCommandMsgCount = messageQueue.Count(RequestType.DeviceCommands);
+            int deviceCommandMsgCount = queue.Count(RequestType.DeviceCommands);
             // Both counts are read before the lock, so a request added in between waits for the
             // next call rather than being lost.
-            int activeMsgCount = messageQueue.Count(RequestType.ActiveRequest);
-            lock (messageQueue)
+            int activeMsgCount = queue.Count(RequestType.ActiveRequest);
+            lock (queue)
             {
                 //if only active messages are present then
                 if (activeMsgCount > 0 && deviceCommandMsgCount == 0)
                 {
                     //fetch active request queue message
-                    messageRequest = messageQueue.DeList(RequestType.ActiveRequest);
+                    messageRequest = queue.DeList(RequestType.ActiveRequest);
                 }
                 //if device command queue count is more than 0 then
                 if (deviceCommandMsgCount > 0)
                 {
                     //give priority to all device commands
-                    messageRequest = messageQueue.DeList(RequestType.DeviceCommands);
+                    messageRequest = queue.DeList(RequestType.DeviceCommands);
                 }
             }
             return messageRequest;
@@ -163,6 +175,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
             isThreadAborted = true;
             if (eWaitHandle != null)
             {
+                eWaitHandle.Set();
                 eWaitHandle.Close();
                 eWaitHandle = null;
             }
