@@ -533,7 +533,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
 
             if (commandType == CommandTypes.Video)
             {
-                if (connection.StreamInterfaces != null && connection.StreamInterfaces.VideoInputList != null && message.CameraNumber <= connection.StreamInterfaces.VideoInputList.Count)
+                if (connection.StreamInterfaces != null && connection.StreamInterfaces.VideoInputList != null && message.CameraNumber < connection.StreamInterfaces.VideoInputList.Count)
                 {
                     // Video acknowledgements go to the input at index CameraNumber, not to the
                     // connection.
