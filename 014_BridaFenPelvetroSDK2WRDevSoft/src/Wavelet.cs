@@ -463,6 +463,7 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                 case APISDK2.VideoRecordType.VIDEO_DVR:
                     //record in Wavelet, will call later
                     strFileName = filePath;
+                    result = 0;
                     break;
                 case APISDK2.VideoRecordType.VIDEO_AVI_TIMERANGE:
                 case APISDK2.VideoRecordType.VIDEO_WAVELET_TIMERANGE:
@@ -681,10 +682,10 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                 case APISDK2.VideoRecordType.VIDEO_WAVELET:
                 case APISDK2.VideoRecordType.VIDEO_DVR:
                     if (_videoMode == (int)APISDK2.VideoMode.LiveMode)
-                        retval = _wrDevLiveConnect.Close_Record_File();
+                        retval = _wrDevLiveConnect.Stop_Recording_60D_And_Close_File();
                     else if (_videoMode == (int)APISDK2.VideoMode.PlaybackMode)
                     {
-                        retval = _wrDevNormalConnect.Close_Record_File();
+                        retval = _wrDevNormalConnect.Stop_Recording_60D_And_Close_File();
                         
                     }
                     break;

@@ -816,8 +816,9 @@ namespace AxWRControlDev
                 _position = WaveletRecorder.FirstRecording;
             }
         }
-        public void Stop_Recording_60D_And_Close_File()
+        public short Stop_Recording_60D_And_Close_File()
         {
+            return 0;
         }
         public void UseWithDotNet(ref short useState)
         {
