@@ -449,9 +449,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Implementation
             else
                 ptzparams.PTZCommand = PTZCommandType.STOPTILT_DOWN;
 
-            // The tilt stop is queued with the StartTilt request type, and only the PTZ command
-            // STOPTILT_UP or STOPTILT_DOWN tells it apart from a start.
-            MessageRequest m = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ, RequestCommandType.PTZ_StartTilt, (int)MessagePriority.Low, false, "");
+            MessageRequest m = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ, RequestCommandType.PTZ_StopTilt, (int)MessagePriority.Low, false, "");
             m.Parameter = ptzparams;
             StreamInstance.connectionInstance.DeviceRequestHandler.AddToRequestMessage(m);
 
@@ -473,9 +471,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Implementation
             ptzparams.CameraNumber = CameraNumber;
             ptzparams.PTZCommand = PTZCommandType.STOPTILT;
 
-            // As with the directional stop, this is queued under the StartTilt request type and
-            // carries the STOPTILT command.
-            MessageRequest m = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ, RequestCommandType.PTZ_StartTilt, (int)MessagePriority.Low, false, "");
+            MessageRequest m = Utility.ConstructMessageRequest(new MessageRequest(), null, null, CommandTypes.PTZ, RequestCommandType.PTZ_StopTilt, (int)MessagePriority.Low, false, "");
             m.Parameter = ptzparams;
             StreamInstance.connectionInstance.DeviceRequestHandler.AddToRequestMessage(m);
 
