@@ -156,12 +156,13 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         /// </summary>
         private void CheckIfAllQueuesAreEmpty()
         {
-            // If a request is added between the count and the Reset, its Set can be lost, and the
-            // worker then waits until the next request arrives.
-            if (messageQueue != null && eWaitHandle != null && messageQueue.GetTotalCount() == 0)
+            // Reset comes before the count is read, so a request added after it sets the handle
+            // again and WaitOne returns.
+            if (messageQueue != null && eWaitHandle != null)
             {
                 eWaitHandle.Reset();
-                eWaitHandle.WaitOne();
+                if (messageQueue.GetTotalCount() == 0)
+                    eWaitHandle.WaitOne();
             }
         }
 

@@ -248,12 +248,13 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         /// </summary>
         private void CheckIfAllQueuesAreEmpty()
         {
-            // Reset and then wait: a signal that arrives between the count check and the reset is
-            // lost until the next message is added.
-            if (responseQueue != null && eWaitHandle != null && responseQueue.Count() == 0)
+            // Reset comes before the count is read, so a message added after it sets the handle
+            // again and WaitOne returns.
+            if (responseQueue != null && eWaitHandle != null)
             {
                 eWaitHandle.Reset();                
-                eWaitHandle.WaitOne();
+                if (responseQueue.Count() == 0)
+                    eWaitHandle.WaitOne();
             }
         }
 

@@ -100,9 +100,9 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
         {
             if (eWaitHandle != null && responseQueue != null)
             {
+                eWaitHandle.Reset();
                 if (responseQueue.Count == 0)
                 {
-                    eWaitHandle.Reset();
                     eWaitHandle.WaitOne();
                 }
             }
