@@ -1606,16 +1606,14 @@ namespace BridaFen.PelvetroSDK2.WRDevSoft
                     throw new XmlFormattingException();
                 }
 
+                XmlDocument docConfigMap = new XmlDocument();
                 XmlDocument docTemplate = new XmlDocument();
-                XmlDocument docMenuBocks = new XmlDocument();
                 string configTemplateStr = xmlDataTemplate;
                 string configMapStr = _dbManager.GetXMLDeviceConfigFile(this.DeviceType, modelName, channelcount);
-                // The variable names are swapped: docTemplate holds the config map and
-                // docMenuBocks holds the data template.
-                docTemplate.LoadXml(configMapStr);
-                docMenuBocks.LoadXml(configTemplateStr);
+                docConfigMap.LoadXml(configMapStr);
+                docTemplate.LoadXml(configTemplateStr);
 
-                _configUtil = new ConfigurationUtil(docMenuBocks, docTemplate, ref _menuBlockGlobal);
+                _configUtil = new ConfigurationUtil(docTemplate, docConfigMap, ref _menuBlockGlobal);
             }
 
             // The fresh block array is passed again each time, so a reused ConfigurationUtil sees

@@ -13,10 +13,9 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Parameters
         /// </summary>
         private StreamEventTypes streamEventType;
         /// <summary>
-        /// Despite its name, this field backs StreamNumber and holds the value passed as the stream
-        /// number.
+        /// This field backs StreamNumber and holds the value passed as the stream number.
         /// </summary>
-        private int cameraIndex;
+        private int streamNumber;
 
         /// <summary>
         /// Constructor
@@ -26,7 +25,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Parameters
         public VideoStreamStatus(StreamEventTypes eventType, int streamNumer)
         {
             streamEventType = eventType;
-            cameraIndex = streamNumer;
+            streamNumber = streamNumer;
         }
 
         /// <summary>
@@ -51,11 +50,11 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Parameters
         {
             get
             {
-                return cameraIndex;
+                return streamNumber;
             }
             set
             {
-                cameraIndex = value;
+                streamNumber = value;
             }
         }
     }
