@@ -46,8 +46,8 @@ namespace BridaFen.PelvetroSDK2.AlarmMonitor
         internal bool m_isConnectionHistoryAvailable = false;
 
         /// <summary>
-        /// Counts loop passes since the last successful connect; reaching 4 ends the sequence as
-        /// timed out.
+        /// Counts loop passes since the last successful connect or response; reaching 4 ends the
+        /// sequence as timed out.
         /// </summary>
         internal int m_counter = 0;
 
@@ -134,8 +134,8 @@ namespace BridaFen.PelvetroSDK2.AlarmMonitor
                 m_waitFlag.Reset();
 
                 ProcessNotification();
-                // Counted on every pass, not only on failures; only a socket connect resets it, so
-                // the later steps share a budget of four passes.
+                // Counted on every pass, not only on failures; a socket connect or a response
+                // (AlarmResponseProcessor) resets it, so each step has four passes.
                 m_counter++;
                 // Picks the wait for the state reached after sending; it may also mark the
                 // sequence Completed when no history is wanted.
