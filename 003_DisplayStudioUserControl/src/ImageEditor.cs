@@ -418,8 +418,8 @@ namespace DisplayStudioUserControl
                     pictureBox1.Size = new Size(Image.Width, Image.Height);
                     int iheadersize = 0;
 
-                    // Same size rule as for crop: 4 bytes for 32-bit formats, 3 for 24-bit, and 0
-                    // otherwise. With 0, the bitmap is converted to 32-bit before saving.
+                    // 4 bytes for 32-bit formats, 3 for 24-bit, and 0 otherwise. With 0, the bitmap
+                    // is converted to 32-bit before saving.
                     if (Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb ||
                         Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppPArgb ||
                         Image.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
@@ -577,21 +577,6 @@ namespace DisplayStudioUserControl
                         pictureBox1.Image = (Image)bmpCrop.GetThumbnailImage(pictureBox1.Width, pictureBox1.Height, null, new System.IntPtr());
 
                         MemoryStream ms = new MemoryStream();
-                        int iheadersize = 0;
-
-                        // iheadersize is 4 for the three 32-bit formats and 3 for 24-bit. Any
-                        // other format leaves it at 0. The array below is sized from the saved
-                        // stream.
-                        if (oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppArgb ||
-                            oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppPArgb ||
-                            oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format32bppRgb)
-                        {
-                            iheadersize = 4;
-                        }
-                        else if (oBitmapIn.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb)
-                        {
-                            iheadersize = 3;
-                        }
 
                         //Saving BMPImage to a MemoryStream
                         bmpCrop.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
