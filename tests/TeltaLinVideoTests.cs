@@ -21,7 +21,7 @@ namespace BridaFen.PelvetroSDK2.Tests
         {
             Connect();
             IVideoInput input = Connection.GetVideoInputEnum().Get(index);
-            _renderer = new Renderer((IStreamComms)input, text => { lock (_rendered) _rendered.Add(text); });
+            _renderer = new Renderer((IStreamComms)input, text => { lock (_rendered) _rendered.Add(text); Heard.Add(text); });
             input.VideoStreamStatusEvent += r => Heard.Add("Stream " + r.ResponseData.EventType);
             input.RecordEvent += r => Heard.Add("Record " + r.ResponseData.StatusType);
             return input;
@@ -57,7 +57,8 @@ namespace BridaFen.PelvetroSDK2.Tests
             IVideoInput input = Input(0);
             Assert.Equal(0, input.OpenVideoSession(VideoModeType.Live));
             Heard.WaitFor("Stream " + StreamEventTypes.OpenSucceeded);
-            Assert.Contains(_rendered, r => r.StartsWith("renderer: received STREAM"));
+            // The renderer reads the stream on its own thread, so it may come after the open.
+            Heard.WaitFor("renderer: received STREAM");
             Assert.Equal(0, input.CloseVideoSession());
             Heard.WaitFor("Stream " + StreamEventTypes.CloseSucceeded);
             // The port is free again, so the next session gets the same one.
