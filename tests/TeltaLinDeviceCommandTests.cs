@@ -71,6 +71,8 @@ namespace BridaFen.PelvetroSDK2.Tests
 
             File.WriteAllBytes(file, new byte[0]);
             Assert.Equal(1, Connection.UpgradeFirmware(file, "f"));
+            // The refused file is not held open, so it can be written again.
+            File.WriteAllBytes(file, Encoding.ASCII.GetBytes("FIRMWARE 2.00B"));
             File.Delete(file);
             Assert.Throws<Exception>(() => Connection.UpgradeFirmware(file, "f"));
         }

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using BridaFen.PelvetroSDK2.API;
+using BridaFen.PelvetroSDK2.TeltaLin;
 using BridaFen.PelvetroSDK2.TeltaLin.Helpers;
 using BridaFen.PelvetroSDK2.TeltaLin.Parameters;
 using Xunit;
@@ -14,7 +15,7 @@ namespace BridaFen.PelvetroSDK2.Tests
         [InlineData(new byte[] { 1, 0, 0, 133 }, ConnectResponseType.Success, DeviceType.PelvetroDec16)]
         [InlineData(new byte[] { 2, 0, 0, 133 }, ConnectResponseType.LoadError, DeviceType.PelvetroDec16)]
         [InlineData(new byte[] { 0, 0, 0, 133 }, ConnectResponseType.NotReady, DeviceType.PelvetroDec16)]
-        [InlineData(new byte[] { 1, 0, 0, 135 }, ConnectResponseType.Fail, DeviceType.PelvetroSafe)]
+        [InlineData(new byte[] { 1, 0, 0, 135 }, ConnectResponseType.Success, DeviceType.PelvetroSafe)]
         [InlineData(new byte[] { 1, 0, 0, 140 }, ConnectResponseType.Fail, DeviceType.UnKnown)]
         public void ConnectReplyGivesStatusAndFamily(byte[] reply, ConnectResponseType status, DeviceType type)
         {
@@ -46,7 +47,10 @@ namespace BridaFen.PelvetroSDK2.Tests
                 status[8 + 27] = 1;
                 status[8 + 28] = 46;
                 status[8 + 99] = 4;
-                stream.Write(status, 0, 60);
+                // The first read ends inside the header.
+                stream.Write(status, 0, 4);
+                System.Threading.Thread.Sleep(200);
+                stream.Write(status, 4, 56);
                 System.Threading.Thread.Sleep(200);
                 stream.Write(status, 60, status.Length - 60);
                 heard.WaitFor("ConnectStatus " + ConnectResponseType.Success);
@@ -54,6 +58,15 @@ namespace BridaFen.PelvetroSDK2.Tests
                 connection.Dispose();
             }
             listener.Stop();
+        }
+
+        [Fact]
+        public void VolumeInfoCountsEveryVolume()
+        {
+            DeviceConnection connection = new DeviceConnection();
+            DiskAnalysisResponse<IDeviceStorageSummary> summary = ResponseParserUtility.ParseVolumeInfoData(new byte[1 + 12 * 30], null, connection);
+            Assert.Equal(30, summary.ResponseData.TotalVolumes);
+            connection.Dispose();
         }
     }
 }

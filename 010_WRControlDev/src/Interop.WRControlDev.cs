@@ -2544,13 +2544,11 @@ namespace WRControlDev
         }
 
         /// <summary>
-        /// Cleanup goes through the same Finalize path that the garbage collector would use.
+        /// Cleanup releases the event sinks and the connection point.
         /// </summary>
         public void Dispose()
         {
             this.ReleaseEventSinks();
-            // Suppressing finalization after the explicit call keeps the garbage collector from
-            // running the same cleanup a second time on this instance.
             GC.SuppressFinalize(this);
         }
     }

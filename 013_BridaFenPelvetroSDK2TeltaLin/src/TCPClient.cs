@@ -215,8 +215,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
 
                 // Connect to the remote endpoint.
                 myclient.BeginConnect(remoteEP,new AsyncCallback(ConnectCallback), myclient );
-                // Blocks until ConnectCallback sets the event, which happens on success or on a
-                // SocketException.
+                // Blocks until ConnectCallback sets the event, which happens on success or on an
+                // exception.
                 _connectDone.WaitOne();
 
                 if (_localclient.Connected)
@@ -259,8 +259,6 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 _localclient.Bind(localEP);
 
                 _localclient.BeginConnect(remoteEP, new AsyncCallback(ConnectCallback), _localclient);
-                // If ConnectCallback fails with an exception other than SocketException, the event
-                // is never set and this thread waits forever.
                 _connectDone.WaitOne();
 
                 if (_localclient.Connected)
@@ -279,7 +277,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
         }
 
         /// <summary>
-        /// Completes the connect and reports success with the local IP; on SocketException it still
+        /// Completes the connect and reports success with the local IP; on an exception it still
         /// sets _connectDone so the waiting thread can continue.
         /// </summary>
         private void ConnectCallback(IAsyncResult ar)
@@ -334,6 +332,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             {
                 _exceptionDelegate(ex, "Connect callback Exception",
                     ExceptionTypes.TCP_GeneralSocketException);
+                _connectDone.Set();
             }
         }
 
@@ -579,10 +578,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                 }
                 else if ((length - static_ProcessMessagesInStream2_StartReadPos) != 0)
                 {
-                    // A partial header is discarded here, so a header split across two reads is
-                    // lost.
-                    _memoryStreamObj.Position = 0;
-                    static_ProcessMessagesInStream2_StartReadPos = 0;
+                    // A partial header stays buffered, and the next read appends the rest of it.
+                    _memoryStreamObj.Position = length;
                 }
 
                 // Position is 0 after a reset; otherwise it goes back to the write end so the next
@@ -626,6 +623,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
             }
             catch (Exception ex)
             {
+                _sendDone.Set();
                 if (_disconnecting)
                 {
                     return;

@@ -148,6 +148,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
                     //// (Error is being generated when we play a size zero file)
                     if (_fileSize == 0)
                     {
+                        _fs.Close();
+                        _fs = null;
                         return 1;
                     }
                     // Only whole 2114560-byte blocks are counted; for example 5000000 bytes gives
@@ -176,6 +178,8 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
                     //// (Error is being generated when we play a size zero file)
                     if (_fileSize == 0)
                     {
+                        _fs.Close();
+                        _fs = null;
                         return 1;
                     }
                     // Raw files use 2097152-byte blocks; for example 5000000 bytes gives 2.

@@ -344,7 +344,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
         internal static ConnectResponse ParseConnectStatusBytes(byte[] data)
         {
             ConnectResponse result = new ConnectResponse();
-            if ((data.GetUpperBound(0) != 3) || (data[3] < 128 || data[3] > 133))
+            if ((data.GetUpperBound(0) != 3) || (data[3] < 128 || data[3] > 137))
             {
                 result.ConnectStatus = ConnectResponseType.Fail;
             }
@@ -412,7 +412,7 @@ namespace BridaFen.PelvetroSDK2.TeltaLin.Helpers
             try
             {
                 DeviceStorageSummary deviceStorageSummary = new DeviceStorageSummary();
-                int cnt = (byte)(data.Length - 1) / 12;
+                int cnt = (data.Length - 1) / 12;
                 deviceStorageSummary.TotalVolumes = (int)cnt;
                 deviceStorageSummary.Format = VideoType.Analog;
                 VolumeSummary[] volumeSummaryColl = null;
