@@ -576,11 +576,6 @@ namespace BridaFen.PelvetroSDK2.TeltaLin
                         static_ProcessMessagesInStream2_StartReadPos = 0;
                     }
                 }
-                else if ((length - static_ProcessMessagesInStream2_StartReadPos) != 0)
-                {
-                    // A partial header stays buffered, and the next read appends the rest of it.
-                    _memoryStreamObj.Position = length;
-                }
 
                 // Position is 0 after a reset; otherwise it goes back to the write end so the next
                 // Write appends.
